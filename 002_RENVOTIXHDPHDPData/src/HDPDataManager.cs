@@ -286,7 +286,7 @@ namespace RENVOTIX.HDP.HDPData
                 Directory.CreateDirectory(directoryPath);
             }
 
-            string tagetPath = ProgramDataDirectory + ".\\Pritebex\\HDP\\data\\{0}\\{1}_{2}.txt";
+            string tagetPath = ProgramDataDirectory + "\\Pritebex\\HDP\\data\\{0}\\{1}_{2}.txt";
 
             string targetFilePath = string.Format(tagetPath, id, year, dataType.ToString());
 

@@ -59,9 +59,9 @@ namespace RENVOTIX.HDP.HDPData
             }
         }
 
-        protected override NativeAdapter.DataType GetDateType()
+        protected override DataType GetDateType()
         {
-            return NativeAdapter.DataType.BloodPressure;
+            return DataType.BloodPressure;
         }
     }
 }

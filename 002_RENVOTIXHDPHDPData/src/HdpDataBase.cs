@@ -306,13 +306,13 @@ namespace RENVOTIX.HDP.HDPData
                     HdpCFData hdpCFData = obj as HdpCFData;
                     byte[] buf = hdpCFData.GetBytes();
                     bufferList.Add(buf);
-                    size = buf.Length;
+                    size += buf.Length;
                 }
             }
 
             bufferList[0] = BitConverter.GetBytes(count);
             int offset = 0;
-            byte[] result = new byte[count * size + 4];
+            byte[] result = new byte[size + 4];
             foreach (byte[] buf in bufferList)
             {
                 System.Buffer.BlockCopy(buf, 0, result, offset, buf.Length);
@@ -341,7 +341,7 @@ namespace RENVOTIX.HDP.HDPData
                     HdpSubSessionData hdpSubSessionData = obj as HdpSubSessionData;
                     byte[] buf = hdpSubSessionData.GetBytes();
                     bufferList.Add(buf);
-                    size = buf.Length;
+                    size += buf.Length;
                 }
             }
 
@@ -357,7 +357,7 @@ namespace RENVOTIX.HDP.HDPData
                         HdpSubSessionData hdpSubSessionData = orgData as HdpSubSessionData;
                         byte[] buf = hdpSubSessionData.GetBytes();
                         bufferList.Add(buf);
-                        size = buf.Length;
+                        size += buf.Length;
                     }
                 }
             }
@@ -365,7 +365,7 @@ namespace RENVOTIX.HDP.HDPData
 
             bufferList[0] = BitConverter.GetBytes(count);
             int offset = 0;
-            byte[] result = new byte[count * size + 4];
+            byte[] result = new byte[size + 4];
             foreach (byte[] buf in bufferList)
             {
                 System.Buffer.BlockCopy(buf, 0, result, offset, buf.Length);
@@ -427,14 +427,14 @@ namespace RENVOTIX.HDP.HDPData
                 {
                     byte[] buf = orgData.GetBytes();
                     bufferList.Add(buf);
-                    size = buf.Length;
+                    size += buf.Length;
                 }
             }
 
 
             bufferList[0] = BitConverter.GetBytes(count);
             int offset = 0;
-            byte[] result = new byte[count * size + 4];
+            byte[] result = new byte[size + 4];
             foreach (byte[] buf in bufferList)
             {
                 System.Buffer.BlockCopy(buf, 0, result, offset, buf.Length);

@@ -50,9 +50,9 @@ namespace RENVOTIX.HDP.HDPData
             }
         }
 
-        protected override NativeAdapter.DataType GetDateType()
+        protected override DataType GetDateType()
         {
-           return NativeAdapter.DataType.GlucoseMeter;
+           return DataType.GlucoseMeter;
         }
     }
 }

@@ -126,7 +126,7 @@ namespace RENVOTIX.HDP.HDPData
 
         /// <summary>
         /// This dispatches on the runtime type. HdpCardioFitnessEx is checked before the session
-        /// types, and any other type, such as thermometer or heart rate data, throws
+        /// types; thermometer data is returned as it is, and any other type throws
         /// InvalidCastException.
         /// </summary>
         public static HdpDataBase NormalizeUnit(HdpDataBase data)
@@ -154,6 +154,10 @@ namespace RENVOTIX.HDP.HDPData
             else if (data is HdpGlucoseMeterData)
             {
                 return NormalizeUnit(data as HdpGlucoseMeterData);
+            }
+            else if (data is HdpThermometerData)
+            {
+                return data;
             }
             else
             {
@@ -827,7 +831,7 @@ namespace RENVOTIX.HDP.HDPData
             {
                 dayCount = 12;
                 startDate = new DateTime(dateTime2Display.Year, 1, 1);
-                endDate = startDate.AddDays(dayCount).AddSeconds(-1);
+                endDate = startDate.AddYears(1).AddSeconds(-1);
             }
             display.DayCount = dayCount;
             display.StartDate = startDate;
@@ -908,8 +912,7 @@ namespace RENVOTIX.HDP.HDPData
                                 int targetIndex = item.Key.Day - startDate.Day;
                                 dataList[targetIndex].Add(curData);
                                 // Each item is unit-normalized in place as it is stored, so the
-                                // objects inside data are changed too. NormalizeUnit throws for
-                                // types it does not dispatch.
+                                // objects inside data are changed too.
                                 LastHdpData[targetIndex].Add(HdpUtility.NormalizeUnit(subItem));
                             }
                         }

@@ -621,7 +621,7 @@ namespace RENVOTIX.HDP.HDPData
                         tarData = LengthConvert(srcData, UnitType.UNIT_METRE, UnitType.UNIT_INCH);
                         break;
                     case UnitType.UNIT_MPS:
-                        tarData = LengthConvert(srcData, UnitType.UNIT_METRE, UnitType.UNIT_INCH);
+                        tarData = LengthConvert(srcData, UnitType.UNIT_METRE, UnitType.UNIT_STEPLEN);
                         break;
                     default:
                         throw new ArgumentOutOfRangeException("Invalid Source Unit Type.");

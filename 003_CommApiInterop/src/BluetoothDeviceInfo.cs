@@ -23,8 +23,7 @@ namespace CommApiInterop {
     public int[] Services { get; private set; }
 
     public bool IsServiceSupported(int uuId16) {
-      // Find returns 0 when nothing matches, so asking about 0 reports true even if it is absent.
-      return Array.Find(Services, id => id == uuId16) == uuId16;
+      return Array.IndexOf(Services, uuId16) >= 0;
     }
   }
 }

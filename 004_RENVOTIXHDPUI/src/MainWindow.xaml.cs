@@ -216,6 +216,9 @@ namespace RENVOTIX.HDP.UI
                 notifyIcon.Icon = new System.Drawing.Icon(Application.GetResourceStream(iconUri).Stream, new System.Drawing.Size(100, 100));
                 notifyIcon.Visible = true;
                 notifyIcon.MouseClick += new System.Windows.Forms.MouseEventHandler(notifyIcon_MouseClick);
+                notifyIcon.ContextMenu = new System.Windows.Forms.ContextMenu(new System.Windows.Forms.MenuItem[] {
+                    new System.Windows.Forms.MenuItem(FindResource("ShowWindow") as string, item1_Click),
+                    new System.Windows.Forms.MenuItem(FindResource("Exit") as string, item2_Click) });
                 ShowBalloonTip(FindResource("AppIsRunning") as string, 1000);
                 this.StateChanged += new EventHandler(MainWindow_StateChanged);
                 this.Closing += new System.ComponentModel.CancelEventHandler(MainWindow_Closing);
@@ -394,8 +397,14 @@ namespace RENVOTIX.HDP.UI
             this.SendWindowEventMsg(eventType, ba);
         }
 
+        /// <summary>
+        /// Sends the event as the message to the stack's window, as ResetEnergy_Click sends its
+        /// command, with no command and the given bytes as the data.
+        /// </summary>
         private void SendWindowEventMsg(NetWindowEvent eventType, byte[] handler)
         {
+            int stackHandler = NativeAdapter.MethodStub.GetWindowHandler(TeldetraStackClassName, TeldetraStackWindowTitle);
+            NativeAdapter.MethodStub.SendData(stackHandler, (int)eventType, 0, handler);
         }
 
         private void MainWindow_MouseMove(object sender, MouseEventArgs e)
@@ -719,7 +728,7 @@ namespace RENVOTIX.HDP.UI
                 {
                     tmpDict.Remove(dt);
                 }
-                RedrawCurrentGraph(ViewType.BLOOD_PRESSURE);
+                RedrawCurrentGraph(ViewType.BloodPressureView);
                 ShowBalloonTip(FindResource("BpDataReceived") as string, balloonFadeTime);
             }
 
@@ -766,7 +775,7 @@ namespace RENVOTIX.HDP.UI
 
                 if (isDataArrive == true)
                 {
-                    RedrawCurrentGraph(ViewType.BODY_WEIGHT);
+                    RedrawCurrentGraph(ViewType.BodyWeightView);
                     ShowBalloonTip(FindResource("BwDataReceived") as string, balloonFadeTime);
                 }
             }
@@ -798,7 +807,7 @@ namespace RENVOTIX.HDP.UI
                 // Stored by the year of the session's dateTime.
                 pmDataManager.SaveData(new List<int>() { outData.dateTime.Year });
 
-                RedrawCurrentGraph(ViewType.PEDOMETER);
+                RedrawCurrentGraph(ViewType.PedometerView);
                 SessionTreeView.SelectedValuePath = string.Empty;
                 ShowBalloonTip(FindResource("PmDataReceived") as string, balloonFadeTime);
 
@@ -848,7 +857,7 @@ namespace RENVOTIX.HDP.UI
 
                 if (isDataArrive == true)
                 {
-                    RedrawCurrentGraph(ViewType.BODY_TEMPERATURE);
+                    RedrawCurrentGraph(ViewType.BodyTempView);
                     ShowBalloonTip(FindResource("BtDataReceived") as string, balloonFadeTime);
                 }
             }
@@ -921,7 +930,7 @@ namespace RENVOTIX.HDP.UI
                 // ShouldSwitchGraph), so the user's choice is not overridden while visible.
                 if (ShouldSwitchGraph())
                 {
-                    SwitchView(ViewType.BLOOD_PRESSURE);
+                    SwitchView(ViewType.BloodPressureView);
                 }
             }
             else if (data.dwCmd == HdpConsts.HDP_UPDATE_BW_DATA)
@@ -929,7 +938,7 @@ namespace RENVOTIX.HDP.UI
                 BwDataHandler(data);
                 if (ShouldSwitchGraph())
                 {
-                    SwitchView(ViewType.BODY_WEIGHT);
+                    SwitchView(ViewType.BodyWeightView);
                 }
             }
             else if (data.dwCmd == HdpConsts.HDP_UPDATE_CF_DATA)
@@ -937,7 +946,7 @@ namespace RENVOTIX.HDP.UI
                 CfDataHandler(data);
                 if (ShouldSwitchGraph())
                 {
-                    SwitchView(ViewType.PEDOMETER);
+                    SwitchView(ViewType.PedometerView);
                 }
             }
             else if (data.dwCmd == HdpConsts.HDP_UPDATE_TM_DATA)// thermometer
@@ -945,7 +954,7 @@ namespace RENVOTIX.HDP.UI
                 TmDataHandler(data);
                 if (ShouldSwitchGraph())
                 {
-                    SwitchView(ViewType.BODY_TEMPERATURE);
+                    SwitchView(ViewType.BodyTempView);
                 }
             }
             else if (data.dwCmd == HdpConsts.HDP_UPDATE_GM_DATA)// glucose meter
@@ -953,7 +962,7 @@ namespace RENVOTIX.HDP.UI
                 GmDataHandler(data);
                 if (ShouldSwitchGraph())
                 {
-                    SwitchView(ViewType.GLUCOSE);
+                    SwitchView(ViewType.GlucoseView);
                 }
             }
             else if (data.dwCmd == HdpConsts.HDP_UPDATE_HEART_RATE)// heart rate
@@ -961,7 +970,7 @@ namespace RENVOTIX.HDP.UI
                 HrDataHandler(data);
                 if (ShouldSwitchGraph())
                 {
-                    SwitchView(ViewType.HEART_RATE);
+                    SwitchView(ViewType.HeartRateView);
                 }
             }
         }
@@ -1123,7 +1132,7 @@ namespace RENVOTIX.HDP.UI
         {
             switch (dataType)
             {
-                case DataType.BLOOD_PRESSURE:
+                case DataType.BloodPressure:
                     bpDataManager.DeleteData(userManager.CurrentUser);
                     // A disabled view button marks the view currently shown; only then is the
                     // graph cleared and the displayed value reset.
@@ -1133,7 +1142,7 @@ namespace RENVOTIX.HDP.UI
                         UiHdpBpData = null;
                     }
                     break;
-                case DataType.BODY_WEIGHT:
+                case DataType.BodyWeight:
                     bwDataManager.DeleteData(userManager.CurrentUser);
                     if (BodyWeightView.IsEnabled == false)
                     {
@@ -1141,7 +1150,7 @@ namespace RENVOTIX.HDP.UI
                         UiHdpBwData = null;
                     }
                     break;
-                case DataType.BODY_TEMPERATURE:
+                case DataType.BodyTemperature:
                     tmDataManager.DeleteData(userManager.CurrentUser);
                     if (BodyTempView.IsEnabled == false)
                     {
@@ -1149,7 +1158,7 @@ namespace RENVOTIX.HDP.UI
                         UiHdpBtData = null;
                     }
                     break;
-                case DataType.PEDOMETER:
+                case DataType.Pedometer:
                     pmDataManager.DeleteData(userManager.CurrentUser);
                     if (PedometerView.IsEnabled == false)
                     {
@@ -1158,7 +1167,7 @@ namespace RENVOTIX.HDP.UI
                         UiHdpPmSubSessionData = null;
                     }
                     break;
-                case DataType.BLOOD_GLUCOSE:
+                case DataType.GlucoseMeter:
                     gmDataManager.DeleteData(userManager.CurrentUser);
                     if (GlucoseView.IsEnabled == false)
                     {
@@ -1166,7 +1175,7 @@ namespace RENVOTIX.HDP.UI
                         UiHdpGlucoseData = null;
                     }
                     break;
-                case DataType.HEART_RATE:
+                case DataType.HeartRate:
                     hrDataManager.DeleteData(userManager.CurrentUser);
                     if (HeartRateView.IsEnabled == false)
                     {
@@ -1254,7 +1263,7 @@ namespace RENVOTIX.HDP.UI
         private void ReferseGraphByDate()
         {
             DebugLabel.Content = dateTime.ToShortDateString();
-            if (CurrentView == ViewType.BODY_WEIGHT)
+            if (CurrentView == ViewType.BodyWeightView)
             {
                 // Loads the previous, current and next year so a weekly or monthly window crossing
                 // a year boundary still has data.
@@ -1266,7 +1275,7 @@ namespace RENVOTIX.HDP.UI
                 SetHCoordinateText(BodyWeightGraphCtrl);
                 BodyWeightGraphCtrl.DrawAll();
             }
-            else if (CurrentView == ViewType.BLOOD_PRESSURE)
+            else if (CurrentView == ViewType.BloodPressureView)
             {
                 Dictionary<int, SortedDictionary<DateTime, IList<HdpDataBase>>> allDataDict = bpDataManager.GetDataDict(new List<int>() { dateTime.Year - 1, dateTime.Year, dateTime.Year + 1 });
                 Dictionary<int, IList<DataRange>> displayBpData = HdpUtility.GetDisplayData(allDataDict, dateTime, CurrentGraph, "HighValue", "LowValue", (UnitType)configManager.BloodPressureUnit);
@@ -1276,7 +1285,7 @@ namespace RENVOTIX.HDP.UI
                 SetHCoordinateText(BloodPressureGraphCtrl);
                 BloodPressureGraphCtrl.DrawAll();
             }
-            else if (CurrentView == ViewType.BODY_TEMPERATURE)
+            else if (CurrentView == ViewType.BodyTempView)
             {
                 Dictionary<int, SortedDictionary<DateTime, IList<HdpDataBase>>> allDataDict = tmDataManager.GetDataDict(new List<int>() { dateTime.Year - 1, dateTime.Year, dateTime.Year + 1 });
                 Dictionary<int, IList<DataRange>> displayBtData = HdpUtility.GetDisplayData(allDataDict, dateTime, CurrentGraph, "Temperature", string.Empty, (UnitType)configManager.BodyTemperatureUnit);
@@ -1286,7 +1295,7 @@ namespace RENVOTIX.HDP.UI
                 SetHCoordinateText(BodyTempGraphCtrl);
                 BodyTempGraphCtrl.DrawAll();
             }
-            else if (CurrentView == ViewType.PEDOMETER)
+            else if (CurrentView == ViewType.PedometerView)
             {
                 Dictionary<int, SortedDictionary<DateTime, IList<HdpDataBase>>> allDataDict = pmDataManager.GetDataDict(new List<int>() { dateTime.Year - 1, dateTime.Year, dateTime.Year + 1 });
                 Dictionary<int, IList<DataRange>> displayPmData = HdpUtility.GetDisplayData(allDataDict, dateTime, CurrentGraph, "DistanceStep", string.Empty, (UnitType)configManager.ValidStepsUnit);
@@ -1296,7 +1305,7 @@ namespace RENVOTIX.HDP.UI
                 SetHCoordinateText(PedometerGraphCtrl);
                 PedometerGraphCtrl.DrawAll();
             }
-            else if (CurrentView == ViewType.HEART_RATE)
+            else if (CurrentView == ViewType.HeartRateView)
             {
                 Dictionary<int, SortedDictionary<DateTime, IList<HdpDataBase>>> allDataDict = hrDataManager.GetDataDict(new List<int>() { dateTime.Year - 1, dateTime.Year, dateTime.Year + 1 });
                 Dictionary<int, IList<DataRange>> displayHrData = HdpUtility.GetDisplayData(allDataDict, dateTime, CurrentGraph, "", string.Empty, (UnitType)configManager.HeartRateUnit);
@@ -1438,26 +1447,26 @@ namespace RENVOTIX.HDP.UI
 
         private void SwitchToDateDetial( int columnIndex, int rodIndex)
         {
-            if (CurrentView == ViewType.BLOOD_PRESSURE)
+            if (CurrentView == ViewType.BloodPressureView)
             {
                 // Indices refer to HdpUtility.LastHdpData, filled by the most recent
                 // GetDisplayData call.
                 UiHdpBpData = HdpUtility.LastHdpData[columnIndex][rodIndex] as HdpBloodPressureData;
             }
-            else if (CurrentView == ViewType.BODY_WEIGHT)
+            else if (CurrentView == ViewType.BodyWeightView)
             {
                 UiHdpBwData = HdpUtility.LastHdpData[columnIndex][rodIndex] as HdpBodyWeightData;
             }
-            else if (CurrentView == ViewType.PEDOMETER)
+            else if (CurrentView == ViewType.PedometerView)
             {
                 UiHdpPmData = HdpUtility.LastHdpData[columnIndex][rodIndex] as HdpCardioFitnessEx;
             }
-            else if (CurrentView == ViewType.GLUCOSE)
+            else if (CurrentView == ViewType.GlucoseView)
             {
                 UiHdpGlucoseData = HdpUtility.LastHdpData[columnIndex][rodIndex] as HdpGlucoseMeterData;
             }
             // After choosing a column the view switches to the single-reading DATA page.
-            SwitchGraph(CurrentView, GraphType.DATA, null);
+            SwitchGraph(CurrentView, GraphType.DataGraph, null);
         }
 
 
@@ -1542,82 +1551,82 @@ namespace RENVOTIX.HDP.UI
             UIGraphData graphData = new UIGraphData();
             graphData.graphMethod = BloodPressureDataGraph;
             GraphMethodDict = new Dictionary<ViewType, Dictionary<GraphType, UIGraphData>>(){
-                { ViewType.BLOOD_PRESSURE , new Dictionary<GraphType, UIGraphData>(){
-                    { GraphType.DATA, new UIGraphData(){ graphMethod = BloodPressureDataGraph, graphButton= BPMeasure} }
-                    , { GraphType.WEEKLY, new UIGraphData(){ graphMethod = BloodPressureWeeklyGraph , graphButton= BPWeekly} }
-                    , { GraphType.MONTHLY, new UIGraphData(){ graphMethod = BloodPressureMonthlyGraph , graphButton= BPMonthly} }
-                    , { GraphType.YEARLY, new UIGraphData(){ graphMethod = BloodPressureYearlyGraph, graphButton= BPYearly} }
-                    , { GraphType.ALL, new UIGraphData(){ graphMethod = BloodPressureAllGraph, graphButton= BPAll} }
-                    , { GraphType.DATALIST, new UIGraphData(){ graphMethod = BloodPressureDataListGraph, graphButton= BPDataList} }
+                { ViewType.BloodPressureView , new Dictionary<GraphType, UIGraphData>(){
+                    { GraphType.DataGraph, new UIGraphData(){ graphMethod = BloodPressureDataGraph, graphButton= BPMeasure} }
+                    , { GraphType.WeeklyGraph, new UIGraphData(){ graphMethod = BloodPressureWeeklyGraph , graphButton= BPWeekly} }
+                    , { GraphType.MonthlyGraph, new UIGraphData(){ graphMethod = BloodPressureMonthlyGraph , graphButton= BPMonthly} }
+                    , { GraphType.YearlyGraph, new UIGraphData(){ graphMethod = BloodPressureYearlyGraph, graphButton= BPYearly} }
+                    , { GraphType.AllGraph, new UIGraphData(){ graphMethod = BloodPressureAllGraph, graphButton= BPAll} }
+                    , { GraphType.DataListGraph, new UIGraphData(){ graphMethod = BloodPressureDataListGraph, graphButton= BPDataList} }
                 } }
-                , { ViewType.BODY_TEMPERATURE , new Dictionary<GraphType, UIGraphData>(){
-                    { GraphType.DATA, new UIGraphData(){ graphMethod = BodyTempDataGraph , graphButton= BodyTempMeasure} }
-                    , { GraphType.WEEKLY, new UIGraphData(){ graphMethod = BodyTempWeeklyGraph, graphButton= BodyTempWeekly} }
-                    , { GraphType.MONTHLY, new UIGraphData(){ graphMethod = BodyTempMonthlyGraph, graphButton= BodyTempMonthly} }
-                    , { GraphType.YEARLY, new UIGraphData(){ graphMethod = BodyTempYearlyGraph, graphButton= BodyTempYearly} }
-                    , { GraphType.ALL, new UIGraphData(){ graphMethod = BodyTempAllGraph, graphButton= BodyTempAll} }
-                    , { GraphType.DATALIST, new UIGraphData(){ graphMethod = BodyTempDataListGraph, graphButton= BodyTempDataList} }
+                , { ViewType.BodyTempView , new Dictionary<GraphType, UIGraphData>(){
+                    { GraphType.DataGraph, new UIGraphData(){ graphMethod = BodyTempDataGraph , graphButton= BodyTempMeasure} }
+                    , { GraphType.WeeklyGraph, new UIGraphData(){ graphMethod = BodyTempWeeklyGraph, graphButton= BodyTempWeekly} }
+                    , { GraphType.MonthlyGraph, new UIGraphData(){ graphMethod = BodyTempMonthlyGraph, graphButton= BodyTempMonthly} }
+                    , { GraphType.YearlyGraph, new UIGraphData(){ graphMethod = BodyTempYearlyGraph, graphButton= BodyTempYearly} }
+                    , { GraphType.AllGraph, new UIGraphData(){ graphMethod = BodyTempAllGraph, graphButton= BodyTempAll} }
+                    , { GraphType.DataListGraph, new UIGraphData(){ graphMethod = BodyTempDataListGraph, graphButton= BodyTempDataList} }
                 } }
-                , { ViewType.PEDOMETER , new Dictionary<GraphType, UIGraphData>(){
-                    { GraphType.DATA, new UIGraphData(){ graphMethod = PedometerDataGraph, graphButton = PedometerMeasure } }
-                    , { GraphType.WEEKLY, new UIGraphData(){ graphMethod = PedometerWeeklyGraph , graphButton= PedometerWeekly} }
-                    , { GraphType.MONTHLY, new UIGraphData(){ graphMethod = PedometerMonthlyGraph, graphButton= PedometerMonthly} }
-                    , { GraphType.YEARLY, new UIGraphData(){ graphMethod = PedometerYearlyGraph, graphButton= PedometerYearly} }
-                    , { GraphType.ALL, new UIGraphData(){ graphMethod = PedometerAllGraph, graphButton= PedometerAll} }
-                    , { GraphType.DATALIST, new UIGraphData(){ graphMethod = PedometerDataListGraph, graphButton= PedometerDataList} }
+                , { ViewType.PedometerView , new Dictionary<GraphType, UIGraphData>(){
+                    { GraphType.DataGraph, new UIGraphData(){ graphMethod = PedometerDataGraph, graphButton = PedometerMeasure } }
+                    , { GraphType.WeeklyGraph, new UIGraphData(){ graphMethod = PedometerWeeklyGraph , graphButton= PedometerWeekly} }
+                    , { GraphType.MonthlyGraph, new UIGraphData(){ graphMethod = PedometerMonthlyGraph, graphButton= PedometerMonthly} }
+                    , { GraphType.YearlyGraph, new UIGraphData(){ graphMethod = PedometerYearlyGraph, graphButton= PedometerYearly} }
+                    , { GraphType.AllGraph, new UIGraphData(){ graphMethod = PedometerAllGraph, graphButton= PedometerAll} }
+                    , { GraphType.DataListGraph, new UIGraphData(){ graphMethod = PedometerDataListGraph, graphButton= PedometerDataList} }
                 } }
-                , { ViewType.BODY_WEIGHT , new Dictionary<GraphType, UIGraphData>(){
-                    { GraphType.DATA, new UIGraphData(){ graphMethod = BodyWeightDataGraph, graphButton= BodyWeightMeasure} }
-                    , { GraphType.WEEKLY, new UIGraphData(){ graphMethod = BodyWeightWeeklyGraph, graphButton= BodyWeightWeekly} }
-                    , { GraphType.MONTHLY, new UIGraphData(){ graphMethod = BodyWeightMonthlyGraph, graphButton= BodyWeightMonthly} }
-                    , { GraphType.YEARLY, new UIGraphData(){ graphMethod = BodyWeightYearlyGraph, graphButton= BodyWeightYearly} }
-                    , { GraphType.ALL, new UIGraphData(){ graphMethod = BodyWeightAllGraph, graphButton= BodyWeightAll} }
-                    , { GraphType.DATALIST, new UIGraphData(){ graphMethod = BodyWeightDataListGraph, graphButton= BodyWeightDataList} }
+                , { ViewType.BodyWeightView , new Dictionary<GraphType, UIGraphData>(){
+                    { GraphType.DataGraph, new UIGraphData(){ graphMethod = BodyWeightDataGraph, graphButton= BodyWeightMeasure} }
+                    , { GraphType.WeeklyGraph, new UIGraphData(){ graphMethod = BodyWeightWeeklyGraph, graphButton= BodyWeightWeekly} }
+                    , { GraphType.MonthlyGraph, new UIGraphData(){ graphMethod = BodyWeightMonthlyGraph, graphButton= BodyWeightMonthly} }
+                    , { GraphType.YearlyGraph, new UIGraphData(){ graphMethod = BodyWeightYearlyGraph, graphButton= BodyWeightYearly} }
+                    , { GraphType.AllGraph, new UIGraphData(){ graphMethod = BodyWeightAllGraph, graphButton= BodyWeightAll} }
+                    , { GraphType.DataListGraph, new UIGraphData(){ graphMethod = BodyWeightDataListGraph, graphButton= BodyWeightDataList} }
                 } }
-                , { ViewType.HEART_RATE, new Dictionary<GraphType, UIGraphData>(){
-                    { GraphType.DATA, new UIGraphData(){ graphMethod = HeartRateDataGraph, graphButton= HeartRateMeasure} }
-                    , { GraphType.WEEKLY, new UIGraphData(){ graphMethod = HeartRateWeeklyGraph, graphButton= HeartRateWeekly} }
-                    , { GraphType.MONTHLY, new UIGraphData(){ graphMethod = HeartRateMonthlyGraph, graphButton= HeartRateMonthly  } }
-                    , { GraphType.YEARLY, new UIGraphData(){ graphMethod = HeartRateYearlyGraph, graphButton= HeartRateYearly} }
-                    , { GraphType.ALL, new UIGraphData(){ graphMethod = HeartRateAllGraph, graphButton = HeartRateAll} }
-                    , { GraphType.DATALIST, new UIGraphData(){ graphMethod = HeartRateDataListGraph, graphButton= HeartRateDataList} }
+                , { ViewType.HeartRateView, new Dictionary<GraphType, UIGraphData>(){
+                    { GraphType.DataGraph, new UIGraphData(){ graphMethod = HeartRateDataGraph, graphButton= HeartRateMeasure} }
+                    , { GraphType.WeeklyGraph, new UIGraphData(){ graphMethod = HeartRateWeeklyGraph, graphButton= HeartRateWeekly} }
+                    , { GraphType.MonthlyGraph, new UIGraphData(){ graphMethod = HeartRateMonthlyGraph, graphButton= HeartRateMonthly  } }
+                    , { GraphType.YearlyGraph, new UIGraphData(){ graphMethod = HeartRateYearlyGraph, graphButton= HeartRateYearly} }
+                    , { GraphType.AllGraph, new UIGraphData(){ graphMethod = HeartRateAllGraph, graphButton = HeartRateAll} }
+                    , { GraphType.DataListGraph, new UIGraphData(){ graphMethod = HeartRateDataListGraph, graphButton= HeartRateDataList} }
                 } }
-                , { ViewType.GLUCOSE , new Dictionary<GraphType, UIGraphData>(){
-                    { GraphType.DATA, new UIGraphData(){ graphMethod = GlucoseDataGraph, graphButton= GlucoseMeasure} }
-                    , { GraphType.WEEKLY, new UIGraphData(){ graphMethod = GlucoseWeeklyGraph, graphButton= GlucoseWeekly} }
-                    , { GraphType.MONTHLY, new UIGraphData(){ graphMethod = GlucoseMonthlyGraph, graphButton= GlucoseMonthly} }
-                    , { GraphType.YEARLY, new UIGraphData(){ graphMethod = GlucoseYearlyGraph, graphButton= GlucoseYearly} }
-                    , { GraphType.ALL, new UIGraphData(){ graphMethod = GlucoseAllGraph, graphButton= GlucoseAll} }
-                    , { GraphType.DATALIST, new UIGraphData(){ graphMethod = GlucoseDataListGraph, graphButton= GlucoseDataList} }
+                , { ViewType.GlucoseView , new Dictionary<GraphType, UIGraphData>(){
+                    { GraphType.DataGraph, new UIGraphData(){ graphMethod = GlucoseDataGraph, graphButton= GlucoseMeasure} }
+                    , { GraphType.WeeklyGraph, new UIGraphData(){ graphMethod = GlucoseWeeklyGraph, graphButton= GlucoseWeekly} }
+                    , { GraphType.MonthlyGraph, new UIGraphData(){ graphMethod = GlucoseMonthlyGraph, graphButton= GlucoseMonthly} }
+                    , { GraphType.YearlyGraph, new UIGraphData(){ graphMethod = GlucoseYearlyGraph, graphButton= GlucoseYearly} }
+                    , { GraphType.AllGraph, new UIGraphData(){ graphMethod = GlucoseAllGraph, graphButton= GlucoseAll} }
+                    , { GraphType.DataListGraph, new UIGraphData(){ graphMethod = GlucoseDataListGraph, graphButton= GlucoseDataList} }
                 } }
 
             };
 
             ButtonViewMap = new Dictionary<System.Windows.Controls.Button, ViewType>(){ 
-                { UserView, ViewType.USER }, { BodyTempView, ViewType.BODY_TEMPERATURE }
-                , { BloodPressureView, ViewType.BLOOD_PRESSURE }, { PedometerView, ViewType.PEDOMETER }
-                , { BodyWeightView, ViewType.BODY_WEIGHT }, { HeartRateView, ViewType.HEART_RATE }
-                , { GlucoseView, ViewType.GLUCOSE }};
+                { UserView, ViewType.UserView }, { BodyTempView, ViewType.BodyTempView }
+                , { BloodPressureView, ViewType.BloodPressureView }, { PedometerView, ViewType.PedometerView }
+                , { BodyWeightView, ViewType.BodyWeightView }, { HeartRateView, ViewType.HeartRateView }
+                , { GlucoseView, ViewType.GlucoseView }};
             ViewDataDict = new Dictionary<ViewType, UIViewData>(){ 
-                { ViewType.USER, new UIViewData(){ 
+                { ViewType.UserView, new UIViewData(){ 
                     viewButton = UserView, viewToolbar = UserToolBar, viewContent = UserContent,
                     graphToolbar = UserEditPanel, graphContent = UserListPanel } }
-                 , { ViewType.BODY_TEMPERATURE, new UIViewData(){ 
+                 , { ViewType.BodyTempView, new UIViewData(){ 
                     viewButton = BodyTempView, viewToolbar = BodyTempToolBar, viewContent = BodyTempContent,
                     graphToolbar = BodyTempViewOption, graphContent = BodyTempGraphGrid } }
-                 , { ViewType.BLOOD_PRESSURE, new UIViewData(){ 
+                 , { ViewType.BloodPressureView, new UIViewData(){ 
                     viewButton = BloodPressureView, viewToolbar = BloodPressureToolBar, viewContent = BloodPressureContent,
                     graphToolbar = BloodPressureViewOption, graphContent = BloodPressureGraphGrid } }
-                 , { ViewType.PEDOMETER, new UIViewData(){ 
+                 , { ViewType.PedometerView, new UIViewData(){ 
                     viewButton = PedometerView, viewToolbar = BloodPressureToolBar, viewContent = PedometerContent,
                     graphToolbar = PedometerViewOption, graphContent = PedometerGraphGrid } }
-                  , { ViewType.BODY_WEIGHT, new UIViewData(){ 
+                  , { ViewType.BodyWeightView, new UIViewData(){ 
                     viewButton = BodyWeightView, viewToolbar = BloodPressureToolBar, viewContent = BodyWeightContent,
                     graphToolbar = BodyWeightViewOption, graphContent = BodyWeightGraphGrid } }
-                 , { ViewType.HEART_RATE, new UIViewData(){ 
+                 , { ViewType.HeartRateView, new UIViewData(){ 
                     viewButton = HeartRateView, viewToolbar = BloodPressureToolBar, viewContent = HeartRateContent,
                     graphToolbar = HeartRateViewOption, graphContent = HeartRateGraphGrid } }
-                 , { ViewType.GLUCOSE, new UIViewData(){ 
+                 , { ViewType.GlucoseView, new UIViewData(){ 
                     viewButton = GlucoseView, viewToolbar = BloodPressureToolBar, viewContent = GlucoseContent,
                     graphToolbar = GlucoseViewOption, graphContent = GlucoseGraphGrid } }
             };
@@ -1643,7 +1652,7 @@ namespace RENVOTIX.HDP.UI
 
             // CurrentButton must be set before the first SwitchView, which re-enables it first.
             CurrentButton = UserView;
-            CurrentView = ViewType.USER;
+            CurrentView = ViewType.UserView;
             SwitchView(CurrentView);
         }
 
@@ -1779,7 +1788,7 @@ namespace RENVOTIX.HDP.UI
             }
             
 
-            if (CurrentView != ViewType.USER)
+            if (CurrentView != ViewType.UserView)
             {
                 SwitchGraph(CurrentView, CurrentGraph, null);
             }
@@ -1805,14 +1814,14 @@ namespace RENVOTIX.HDP.UI
             {
                 // The user view shares panels with the others and has no graphToolbar to hide, so
                 // it is skipped here and handled explicitly.
-                if (viewPair.Key != ViewType.USER)
+                if (viewPair.Key != ViewType.UserView)
                 {
                     viewPair.Value.viewContent.Visibility = System.Windows.Visibility.Hidden;
                     viewPair.Value.graphToolbar.Visibility = System.Windows.Visibility.Hidden;
                 }
             }
 
-            if (CurrentView == ViewType.USER)
+            if (CurrentView == ViewType.UserView)
             {
                 UserEditPanel.Visibility = System.Windows.Visibility.Visible;
                 UserListPanel.Visibility = System.Windows.Visibility.Visible;
@@ -1825,7 +1834,7 @@ namespace RENVOTIX.HDP.UI
                 ViewDataDict[CurrentView].viewContent.Visibility = System.Windows.Visibility.Visible;
                 ViewDataDict[CurrentView].graphToolbar.Visibility = System.Windows.Visibility.Visible;
                 // Entering a device view always starts on the DATA page.
-                SwitchGraph(viewType, GraphType.DATA, new HdpData());
+                SwitchGraph(viewType, GraphType.DataGraph, new HdpData());
             }
             SetGraphLabelText();
         }
@@ -1851,8 +1860,8 @@ namespace RENVOTIX.HDP.UI
             }
             // Each graph method receives hdpData; RedrawCurrentGraph passes null.
             GraphMethodDict[viewType][graphType].graphMethod.Invoke(hdpData);
-            if (viewType == ViewType.PEDOMETER
-                && graphType == GraphType.DATA)
+            if (viewType == ViewType.PedometerView
+                && graphType == GraphType.DataGraph)
             {
                 FocusToPedometerTreeView();
             }
@@ -2003,7 +2012,7 @@ namespace RENVOTIX.HDP.UI
             double min = 0;
             // max and min receive the value range of the selected data but are not used
             // afterwards.
-            Dictionary<int, IList<DataRange>> displayBwData = HdpUtility.GetDisplayData(allDataDict, dateTime, CurrentGraph, "Weight", string.Empty, (UnitType)configManager.BodyWeightUnit, ref max, ref min);
+            Dictionary<int, IList<DataRange>> displayBwData = HdpUtility.GetDisplayData(allDataDict, dateTime, CurrentGraph, "Weight", string.Empty, (UnitType)configManager.BodyWeightUnit, out max, out min);
             BodyWeightGraphCtrl.BWValueList = displayBwData;
             BodyWeightGraphCtrl.ColumnCount = displayBwData.Count;
             SetHCoordinateText(BodyWeightGraphCtrl);
@@ -2016,7 +2025,7 @@ namespace RENVOTIX.HDP.UI
             double max = 0;
             double min = 0;
             Dictionary<int, SortedDictionary<DateTime, IList<HdpDataBase>>> allDataDict = bwDataManager.GetDataDict(new List<int>() { dateTime.Year - 1, dateTime.Year, dateTime.Year + 1 });
-            Dictionary<int, IList<DataRange>> displayBwData = HdpUtility.GetDisplayData(allDataDict, dateTime, CurrentGraph, "Weight", string.Empty, (UnitType)configManager.BodyWeightUnit, ref max, ref min);
+            Dictionary<int, IList<DataRange>> displayBwData = HdpUtility.GetDisplayData(allDataDict, dateTime, CurrentGraph, "Weight", string.Empty, (UnitType)configManager.BodyWeightUnit, out max, out min);
             BodyWeightGraphCtrl.BWValueList = displayBwData;
             BodyWeightGraphCtrl.ColumnCount = displayBwData.Count;
             SetHCoordinateText(BodyWeightGraphCtrl);
@@ -2031,7 +2040,7 @@ namespace RENVOTIX.HDP.UI
             Dictionary<int, SortedDictionary<DateTime, IList<HdpDataBase>>> allDataDict = bwDataManager.GetDataDict(dateTime.Year);
             double max = 0;
             double min = 0;
-            Dictionary<int, IList<DataRange>> displayBwData = HdpUtility.GetDisplayData(allDataDict, dateTime, CurrentGraph, "Weight", string.Empty, (UnitType)configManager.BodyWeightUnit, ref max, ref min);
+            Dictionary<int, IList<DataRange>> displayBwData = HdpUtility.GetDisplayData(allDataDict, dateTime, CurrentGraph, "Weight", string.Empty, (UnitType)configManager.BodyWeightUnit, out max, out min);
             BodyWeightGraphCtrl.BWValueList = displayBwData;
             BodyWeightGraphCtrl.ColumnCount = displayBwData.Count;
             SetHCoordinateText(BodyWeightGraphCtrl);
@@ -2168,7 +2177,7 @@ namespace RENVOTIX.HDP.UI
             Dictionary<int, SortedDictionary<DateTime, IList<HdpDataBase>>> allDataDict = gmDataManager.GetDataDict(new List<int>() { dateTime.Year - 1, dateTime.Year, dateTime.Year + 1 });
             double max = 0;
             double min = 0;
-            Dictionary<int, IList<DataRange>> displayBwData = HdpUtility.GetDisplayData(allDataDict, dateTime, CurrentGraph, "BloodGlucose", string.Empty, (UnitType)configManager.BloodGlucoseUnit, ref max, ref min);
+            Dictionary<int, IList<DataRange>> displayBwData = HdpUtility.GetDisplayData(allDataDict, dateTime, CurrentGraph, "BloodGlucose", string.Empty, (UnitType)configManager.BloodGlucoseUnit, out max, out min);
             GlucoseGraphCtrl.GlucoseValueList = displayBwData;
             GlucoseGraphCtrl.ColumnCount = displayBwData.Count;
             SetHCoordinateText(GlucoseGraphCtrl);
@@ -2181,7 +2190,7 @@ namespace RENVOTIX.HDP.UI
             double max = 0;
             double min = 0;
             Dictionary<int, SortedDictionary<DateTime, IList<HdpDataBase>>> allDataDict = gmDataManager.GetDataDict(new List<int>() { dateTime.Year - 1, dateTime.Year, dateTime.Year + 1 });
-            Dictionary<int, IList<DataRange>> displayBwData = HdpUtility.GetDisplayData(allDataDict, dateTime, CurrentGraph, "BloodGlucose", string.Empty, (UnitType)configManager.BloodGlucoseUnit, ref max, ref min);
+            Dictionary<int, IList<DataRange>> displayBwData = HdpUtility.GetDisplayData(allDataDict, dateTime, CurrentGraph, "BloodGlucose", string.Empty, (UnitType)configManager.BloodGlucoseUnit, out max, out min);
             GlucoseGraphCtrl.GlucoseValueList = displayBwData;
             GlucoseGraphCtrl.ColumnCount = displayBwData.Count;
             SetHCoordinateText(GlucoseGraphCtrl);
@@ -2195,7 +2204,7 @@ namespace RENVOTIX.HDP.UI
             Dictionary<int, SortedDictionary<DateTime, IList<HdpDataBase>>> allDataDict = gmDataManager.GetDataDict(dateTime.Year);
             double max = 0;
             double min = 0;
-            Dictionary<int, IList<DataRange>> displayBwData = HdpUtility.GetDisplayData(allDataDict, dateTime, CurrentGraph, "BloodGlucose", string.Empty, (UnitType)configManager.BloodGlucoseUnit, ref max, ref min);
+            Dictionary<int, IList<DataRange>> displayBwData = HdpUtility.GetDisplayData(allDataDict, dateTime, CurrentGraph, "BloodGlucose", string.Empty, (UnitType)configManager.BloodGlucoseUnit, out max, out min);
             GlucoseGraphCtrl.GlucoseValueList = displayBwData;
             GlucoseGraphCtrl.ColumnCount = displayBwData.Count;
             SetHCoordinateText(GlucoseGraphCtrl);
@@ -2222,7 +2231,7 @@ namespace RENVOTIX.HDP.UI
 
         public void RedrawCurrentGraph(ViewType viewType)
         {
-            if (viewType != ViewType.USER)
+            if (viewType != ViewType.UserView)
             {
                 // Redraw reruns the current graph type's method for the given view. The user view
                 // has no graphs.
@@ -2299,7 +2308,7 @@ namespace RENVOTIX.HDP.UI
             List<string> inHCoordinates = new List<string>();
             // Weekly labels show the full date only on the first column, then month/day; monthly
             // labels show day numbers after the first.
-            if (graphType == GraphType.WEEKLY)
+            if (graphType == GraphType.WeeklyGraph)
             {
                 for (int dayIndex = 0; dayIndex < info.DayCount; dayIndex++)
                 {
@@ -2314,7 +2323,7 @@ namespace RENVOTIX.HDP.UI
                     }
                 }
             }
-            else if (graphType == GraphType.MONTHLY)
+            else if (graphType == GraphType.MonthlyGraph)
             {
                 for (int dayIndex = 0; dayIndex < info.DayCount; dayIndex++)
                 {
@@ -2329,7 +2338,7 @@ namespace RENVOTIX.HDP.UI
                     }
                 }
             }
-            else if (graphType == GraphType.YEARLY)
+            else if (graphType == GraphType.YearlyGraph)
             {
                 // For the yearly graph DayCount is used as a month count. The first label is
                 // year/month, then month numbers.

@@ -282,7 +282,7 @@ namespace RENVOTIX.HDP.UI
 			bool confirm = this.UserConfirm();
 			if (confirm)
 			{
-				ownerWindow.DeleteAllData(HDPData.DataType.HdpDataTypeBloodPressure);
+				ownerWindow.DeleteAllData(HDPData.DataType.BloodPressure);
 			}
 
 		}
@@ -292,7 +292,7 @@ namespace RENVOTIX.HDP.UI
 			bool confirm = this.UserConfirm();
 			if (confirm)
 			{
-				ownerWindow.DeleteAllData(HDPData.DataType.HdpDataTypeBodyWeight);
+				ownerWindow.DeleteAllData(HDPData.DataType.BodyWeight);
 			}
 		}
 
@@ -301,7 +301,7 @@ namespace RENVOTIX.HDP.UI
 			bool confirm = this.UserConfirm();
 			if (confirm)
 			{
-				ownerWindow.DeleteAllData(HDPData.DataType.HdpDataTypePedometer);
+				ownerWindow.DeleteAllData(HDPData.DataType.Pedometer);
 			}
 		}
 
@@ -310,7 +310,7 @@ namespace RENVOTIX.HDP.UI
 			bool confirm = this.UserConfirm();
 			if (confirm)
 			{
-				ownerWindow.DeleteAllData(HDPData.DataType.HdpDataTypeGlucose);
+				ownerWindow.DeleteAllData(HDPData.DataType.GlucoseMeter);
 			}
 		}
 
@@ -319,7 +319,7 @@ namespace RENVOTIX.HDP.UI
 			bool confirm = this.UserConfirm();
 			if (confirm)
 			{
-				ownerWindow.DeleteAllData(HDPData.DataType.HdpDataTypeBodyTEMP);
+				ownerWindow.DeleteAllData(HDPData.DataType.BodyTemperature);
 			}
 		}
 
@@ -328,7 +328,7 @@ namespace RENVOTIX.HDP.UI
 			bool confirm = this.UserConfirm();
 			if (confirm)
 			{
-                ownerWindow.DeleteAllData(HDPData.DataType.HdpDataTypeHeartRate);
+                ownerWindow.DeleteAllData(HDPData.DataType.HeartRate);
 			}
 		}
 
