@@ -215,6 +215,8 @@ namespace RENVOTIX.HDP.HDPData
             {
                 dest.HighValue = src.HighValue;
                 dest.LowValue = src.LowValue;
+                dest.MeanValue = src.MeanValue;
+                dest.BloodPressureUnit = src.BloodPressureUnit;
 
                 dest.dateTime = src.dateTime;
             }
@@ -224,12 +226,14 @@ namespace RENVOTIX.HDP.HDPData
             if (src.PulseValue > 0.00001f)
             {
                 dest.PulseValue = src.PulseValue;
+                dest.PulseValueUnit = src.PulseValueUnit;
                 dest.dateTime = src.dateTime;
             }
 
             if (src.MeasureStatus > 0.00001f)
             {
                 dest.MeasureStatus = src.MeasureStatus;
+                dest.LeMeasureStatus = src.LeMeasureStatus;
                 dest.dateTime = src.dateTime;
             }
 
@@ -400,11 +404,11 @@ namespace RENVOTIX.HDP.HDPData
                 data.dateTime = HdpUtility.ToDateTime(gmRecord.DevStatAbsTime);
             }
             // When health context is valid, it is written a second time here, as a UInt16,
-            // together with the meal context time.
+            // together with its own time.
             if (gmRecord.ValidFlag.CtxtHealth)
             {
                 data.ContextHealth = Convert.ToUInt16(gmRecord.ContextHealthValue);
-                data.dateTime = HdpUtility.ToDateTime(gmRecord.ContextMealAbsTime);
+                data.dateTime = HdpUtility.ToDateTime(gmRecord.ContextHealthAbsTime);
             }
             return data;
         }

@@ -240,10 +240,6 @@ namespace RENVOTIX.HDP.UI
             Toolbar_Label_Current_Name.Content = string.Empty;
             Toolbar_Label_Current_Memo1.Content = string.Empty;
             Toolbar_Label_Current_Memo2.Content = string.Empty;
-            // Selecting index 0 raises UserListBox_SelectionChanged, which assigns CurrentUser to
-            // all data managers. The data managers are created only further down, so this ordering
-            // matters for that handler.
-            UserListBox.SelectedIndex = 0;
             CustomToolBar.DataContext = userManager;
 
             configManager = new ConfigManager();
@@ -253,6 +249,9 @@ namespace RENVOTIX.HDP.UI
             pmDataManager = new HdpPmDataManager();
             gmDataManager = new HdpGmDataManager();
             hrDataManager = new HdpHrDataManager();
+            // Selecting index 0 raises UserListBox_SelectionChanged, which assigns CurrentUser to
+            // all data managers, so it comes after they are created.
+            UserListBox.SelectedIndex = 0;
             configManager.Load();
            
             // If the native library cannot be loaded or initialised, the app still runs. Data then
@@ -899,8 +898,7 @@ namespace RENVOTIX.HDP.UI
                     NetGMRecord record = data.GlucoseMeter[i];
                     HdpGlucoseMeterData outHdpData = HdpUtility.ToGlucoseData(record);
 
-                    // Glucose uses ContextHealthAbsTime as the storage key.
-                    DateTime dt = HdpUtility.ToDateTime(data.GlucoseMeter[i].ContextHealthAbsTime);
+                    DateTime dt = outHdpData.dateTime;
                     gmDataManager.AddData(dt, outHdpData);
                     if (yearList.Contains(dt.Year) == false)
                     {
@@ -912,7 +910,7 @@ namespace RENVOTIX.HDP.UI
                 }
                 // Redraws the current view, whichever it is, not a glucose-specific one.
                 RedrawCurrentGraph();
-                ShowBalloonTip(FindResource("BwDataReceived") as string, balloonFadeTime);
+                ShowBalloonTip(FindResource("GmDataReceived") as string, balloonFadeTime);
             }
         }
 

@@ -69,6 +69,7 @@ namespace RENVOTIX.HDP.Tests
             Assert.False(reading.IsFullData());
             reading = HdpUtility.MergeToBloodPressureData(reading, HdpUtility.ToBloodPressureData(data.BloodPressure[1]));
             Assert.True(reading.IsFullData());
+            Assert.Equal((int)UnitType.bpm, reading.PulseValueUnit);
             HdpBpDataManager manager = new HdpBpDataManager { CurrentUser = user };
             manager.AddData(reading.dateTime, reading);
             manager.SaveData(new List<int> { t.Year });
@@ -79,6 +80,22 @@ namespace RENVOTIX.HDP.Tests
             Assert.Equal(10.67, shown.LowValue, 2);
             Assert.Equal(t, shown.dateTime);
             Assert.Equal(70, ((HdpBloodPressureData)HdpUtility.LastHdpData[(int)DayOfWeek.Wednesday][0]).PulseValue);
+        }
+
+        [Fact]
+        public void AReadingMergedFromPulseThenPressureThenStatusKeepsEachPartsUnitAndFlags()
+        {
+            DateTime t = new DateTime(2024, 3, 6, 8, 30, 0);
+            NetBloodPressureRecord pulse = new NetBloodPressureRecord { ValidFlag = new NetBPValidFlag { pulseRate = true }, pulseRate = 70, pulseNumUnitCode = (int)UnitType.bpm, pulseNumAbsTime = Blocks.Bcd(t) };
+            NetBloodPressureRecord pressure = new NetBloodPressureRecord { ValidFlag = new NetBPValidFlag { bloodPressure = true }, systolicVal = 120, diastolicVal = 80, meanVal = 93, compNumUnitCode = (int)UnitType.mmHg, compNumAbsTime = Blocks.Bcd(t) };
+            NetBloodPressureRecord status = new NetBloodPressureRecord { ValidFlag = new NetBPValidFlag { measureStatus = true }, measureStatus = 1, measureAbsTime = Blocks.Bcd(t), BodyMoved = true };
+
+            HdpBloodPressureData reading = HdpUtility.MergeToBloodPressureData(HdpUtility.ToBloodPressureData(pulse), HdpUtility.ToBloodPressureData(pressure));
+            reading = HdpUtility.MergeToBloodPressureData(reading, HdpUtility.ToBloodPressureData(status));
+
+            Assert.Equal(new[] { (int)UnitType.mmHg, (int)UnitType.bpm }, new[] { reading.BloodPressureUnit, reading.PulseValueUnit });
+            Assert.Equal(93, reading.MeanValue);
+            Assert.True(reading.BodyMoved());
         }
 
         [Fact]
@@ -179,14 +196,15 @@ namespace RENVOTIX.HDP.Tests
             DateTime t = new DateTime(2024, 7, 1, 12, 0, 0);
             NetGMRecord record = new NetGMRecord
             {
-                ValidFlag = new NetGMValidFlag { BldGlucose = true },
+                ValidFlag = new NetGMValidFlag { BldGlucose = true, CtxtHealth = true },
                 BloodGlucose = Item(5.5, UnitType.mmolpL, t),
-                ContextHealthAbsTime = Blocks.Bcd(t.AddMinutes(-5)),
+                ContextHealthValue = 1,
+                ContextHealthAbsTime = Blocks.Bcd(t),
             };
             Phd_UI_I_EX data = Blocks.Read(HdpConsts.HDP_UPDATE_GM_DATA, new NetEntries<NetGMRecord> { record });
 
             HdpGlucoseMeterData glucose = HdpUtility.ToGlucoseData(data.GlucoseMeter[0]);
-            DateTime dt = HdpUtility.ToDateTime(data.GlucoseMeter[0].ContextHealthAbsTime);
+            DateTime dt = glucose.dateTime;
             HdpGmDataManager manager = new HdpGmDataManager { CurrentUser = user };
             manager.AddData(dt, glucose);
             manager.SaveData(new List<int> { dt.Year });
