@@ -1136,7 +1136,7 @@ namespace RENVOTIX.HDP.UI
                     // graph cleared and the displayed value reset.
                     if (BloodPressureView.IsEnabled == false)
                     {
-                        BloodPressureGraphCtrl.DrawAll();
+                        BloodPressureGraphCtrl.ClearGraph();
                         UiHdpBpData = null;
                     }
                     break;
@@ -1144,7 +1144,7 @@ namespace RENVOTIX.HDP.UI
                     bwDataManager.DeleteData(userManager.CurrentUser);
                     if (BodyWeightView.IsEnabled == false)
                     {
-                        BodyWeightGraphCtrl.DrawAll();
+                        BodyWeightGraphCtrl.ClearGraph();
                         UiHdpBwData = null;
                     }
                     break;
@@ -1152,7 +1152,7 @@ namespace RENVOTIX.HDP.UI
                     tmDataManager.DeleteData(userManager.CurrentUser);
                     if (BodyTempView.IsEnabled == false)
                     {
-                        BodyTempGraphCtrl.DrawAll();
+                        BodyTempGraphCtrl.ClearGraph();
                         UiHdpBtData = null;
                     }
                     break;
@@ -1160,7 +1160,7 @@ namespace RENVOTIX.HDP.UI
                     pmDataManager.DeleteData(userManager.CurrentUser);
                     if (PedometerView.IsEnabled == false)
                     {
-                        PedometerGraphCtrl.DrawAll();
+                        PedometerGraphCtrl.ClearGraph();
                         UiHdpPmData = null;
                         UiHdpPmSubSessionData = null;
                     }
@@ -1177,7 +1177,7 @@ namespace RENVOTIX.HDP.UI
                     hrDataManager.DeleteData(userManager.CurrentUser);
                     if (HeartRateView.IsEnabled == false)
                     {
-                        HeartRateGraphCtrl.DrawAll();
+                        HeartRateGraphCtrl.ClearGraph();
                         UiHdpHrData = null;
                     }
                     break;
@@ -1313,6 +1313,10 @@ namespace RENVOTIX.HDP.UI
                 SetHCoordinateText(HeartRateGraphCtrl);
                 HeartRateGraphCtrl.DrawAll();
             }
+            else if (CurrentView == ViewType.GlucoseView)
+            {
+                RedrawCurrentGraph();
+            }
         }
         #endregion //Graph Processor
 
@@ -1357,6 +1361,13 @@ namespace RENVOTIX.HDP.UI
                 if (HeartRateWeekly.IsEnabled == false) return 0;
                 if (HeartRateMonthly.IsEnabled == false) return 1;
                 if (HeartRateYearly.IsEnabled == false) return 2;
+            }
+
+            if (GlucoseView.IsEnabled == false)
+            {
+                if (GlucoseWeekly.IsEnabled == false) return 0;
+                if (GlucoseMonthly.IsEnabled == false) return 1;
+                if (GlucoseYearly.IsEnabled == false) return 2;
             }
 
             return 0;
