@@ -47,8 +47,8 @@ namespace RENVOTIX.HDP.HDPData
             // read-only load leaves a directory behind.
             string filePath = GetFilePath(id, year.ToString(), GetDateType());
 
-            // With no file, DataDict stays empty and nothing is cached, so the next call for this
-            // year checks the disk again.
+            // With no file, DataDict stays empty and is cached as it is, so readings added to it
+            // before the first save are still there on the next call for this year.
             if (File.Exists(filePath))
             {
                 byte[] buffer = null;
@@ -62,10 +62,9 @@ namespace RENVOTIX.HDP.HDPData
                 // The whole file is one run of records back to back; AddItems splits them by the
                 // byte counts they consume.
                 AddItems(buffer);
-                // Cache what was parsed under this user and year so later calls skip the file
-                // read.
-                dataCache.AddData(id, year, GetValue());
             }
+            // Cache what was parsed under this user and year so later calls skip the file read.
+            dataCache.AddData(id, year, GetValue());
         }
 
         
@@ -95,7 +94,7 @@ namespace RENVOTIX.HDP.HDPData
         }
 
         /// <summary>
-        /// Returns null when the year has no file, because nothing was cached for it.
+        /// Returns an empty dictionary when the year has no file.
         /// </summary>
         public Dictionary<int, SortedDictionary<DateTime, IList<HdpDataBase>>> GetDataDict(int year)
         {

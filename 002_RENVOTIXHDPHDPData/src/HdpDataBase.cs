@@ -16,7 +16,7 @@ namespace RENVOTIX.HDP.HDPData
             {
                 if (pi.Name == "dateTime")
                     continue;
-                strResult += ((double)pi.GetValue(this, null)) + ",";
+                strResult += ((double)pi.GetValue(this, null)).ToString(System.Globalization.CultureInfo.InvariantCulture) + ",";
             }
 
             return strResult;
@@ -40,7 +40,7 @@ namespace RENVOTIX.HDP.HDPData
                     continue;
                 if (i >= substrs.Length)
                     return;
-                pi.SetValue(this, double.Parse(substrs[i]), null);
+                pi.SetValue(this, double.Parse(substrs[i], System.Globalization.CultureInfo.InvariantCulture), null);
                 i++;
             }
 
@@ -56,7 +56,7 @@ namespace RENVOTIX.HDP.HDPData
 
             foreach (object obj in strList)
             {
-                byte[] strBytes = System.Text.Encoding.Unicode.GetBytes(obj as string);
+                byte[] strBytes = System.Text.Encoding.Unicode.GetBytes((obj as string) ?? string.Empty);
                 bufferList.Add(BitConverter.GetBytes(strBytes.Length));
                 bufferList.Add(strBytes);
                 totalLength += strBytes.Length + 4;
@@ -419,7 +419,12 @@ namespace RENVOTIX.HDP.HDPData
             int count = 0;
             int size = 0;
 
+            // GetBytes hands over a List<object>; SessionDataListToBytes a List<HdpSessionData>.
             List<HdpSessionData> orgList = value as List<HdpSessionData>;
+            if (orgList == null && value is List<object>)
+            {
+                orgList = ((List<object>)value).Cast<HdpSessionData>().ToList();
+            }
             if (orgList != null)
             {
                 count = orgList.Count;
@@ -675,7 +680,7 @@ namespace RENVOTIX.HDP.HDPData
             {
                 object pv = pi.GetValue(this, null);
 
-                List<object> lists = eachLists[pv.GetType()] as List<object>;
+                List<object> lists = eachLists[pi.PropertyType] as List<object>;
                 lists.Add(pv);
             }
             foreach (Type tp in TypeList)

@@ -129,10 +129,10 @@ namespace RENVOTIX.HDP.HDPData
             if (dvalue == double.MinValue)
                 return string.Empty;
             // Adds half of the last shown digit, then cuts the string one digit after the point.
-            // 36.66 gives "36.71", cut to "36.7". ToString uses the current culture, so where the
-            // separator is not "." no point is found and the whole string is returned.
+            // 36.66 gives "36.71", cut to "36.7". ToString uses the current culture, so the point
+            // looked for is that culture's decimal separator.
             string avalue = (dvalue + 0.05).ToString();
-            int dotIndex = avalue.IndexOf(".");
+            int dotIndex = avalue.IndexOf(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
             if (dotIndex < 0)
                 return avalue;
             return avalue.Substring(0, Math.Min(avalue.Length, dotIndex + 2));
@@ -157,7 +157,7 @@ namespace RENVOTIX.HDP.HDPData
                 return string.Empty;
             // Same scheme with two decimals. 1.234 gives "1.239", cut to "1.23".
             string avalue = (dvalue + 0.005).ToString();
-            int dotIndex = avalue.IndexOf(".");
+            int dotIndex = avalue.IndexOf(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator);
             if (dotIndex < 0)
                 return avalue;
             return avalue.Substring(0, Math.Min(avalue.Length, dotIndex + 3));

@@ -25,9 +25,9 @@ namespace RENVOTIX.HDP.HDPData
 
         public string ToString()
         {
-            // No field is escaped, so a '#' in a name or memo adds words to the line and
-            // FromString then rejects it.
-            return ID + WordSpliter + Name + WordSpliter +Memo1+WordSpliter+Memo2;
+            // '%' and '#' in a name or memo are written as %25 and %23, so the line keeps its four
+            // words.
+            return ID + WordSpliter + Escape(Name) + WordSpliter +Escape(Memo1)+WordSpliter+Escape(Memo2);
         }
         public void FromString(string value)
         {
@@ -37,10 +37,20 @@ namespace RENVOTIX.HDP.HDPData
             if (words.Length == 4)
             {
                 this.ID = words[0];
-                this.Name = words[1];
-                this.Memo1 = words[2];
-                this.Memo2 = words[3];
+                this.Name = Unescape(words[1]);
+                this.Memo1 = Unescape(words[2]);
+                this.Memo2 = Unescape(words[3]);
             }
+        }
+
+        private static string Escape(string value)
+        {
+            return value == null ? null : value.Replace("%", "%25").Replace(WordSpliter.ToString(), "%23");
+        }
+
+        private static string Unescape(string value)
+        {
+            return value.Replace("%23", WordSpliter.ToString()).Replace("%25", "%");
         }
     }
 
@@ -117,6 +127,14 @@ namespace RENVOTIX.HDP.HDPData
 
         public void EditUser(UserInfo userInfo)
         {
+            // An empty name, or one that another user has, would make AddUser refuse the new
+            // info after the current user is gone, so such an edit is refused first.
+            UserInfo sameName = GetUser(userInfo.Name);
+            if (string.IsNullOrEmpty(userInfo.Name) || (sameName != null && sameName != CurrentUser))
+            {
+                return;
+            }
+
             // When the ID already exists in the list the edit does nothing; otherwise the current
             // user is removed and the new info added.
             foreach (var v in UserList)

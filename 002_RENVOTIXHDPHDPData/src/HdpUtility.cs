@@ -952,8 +952,9 @@ namespace RENVOTIX.HDP.HDPData
             // ever holds the most recently requested period.
             ResetLastHdpData();
 
-            // The weekly path starts the extremes at MinValue and MaxValue, while the other graphs
-            // get 100 and 0 from the caller overload.
+            // The weekly path takes the extremes from the readings it shows (the high values
+            // alone when there is no low property), while the other graphs get 100 and 0 from the
+            // caller overload.
             maxValue = Double.MinValue;
             minValue = Double.MaxValue;
 
@@ -991,6 +992,8 @@ namespace RENVOTIX.HDP.HDPData
                                 int targetIndex = item.Key.DayOfWeek - startDate.DayOfWeek;
                                 dataList[targetIndex].Add(curData);
                                 LastHdpData[targetIndex].Add(HdpUtility.NormalizeUnit(subItem));
+                                maxValue = Math.Max(maxValue, curData.HighValue);
+                                minValue = Math.Min(minValue, string.IsNullOrEmpty(lowProperty) ? curData.HighValue : curData.LowValue);
                             }
                         }
                     }
@@ -1014,6 +1017,8 @@ namespace RENVOTIX.HDP.HDPData
                                 int targetIndex = item.Key.DayOfWeek - startDate.DayOfWeek;
                                 dataList[targetIndex].Add(curData);
                                 LastHdpData[targetIndex].Add(HdpUtility.NormalizeUnit(subItem));
+                                maxValue = Math.Max(maxValue, curData.HighValue);
+                                minValue = Math.Min(minValue, string.IsNullOrEmpty(lowProperty) ? curData.HighValue : curData.LowValue);
                             }
                         }
                     }
@@ -1038,11 +1043,19 @@ namespace RENVOTIX.HDP.HDPData
                             int targetIndex = item.Key.DayOfWeek - startDate.DayOfWeek;
                             dataList[targetIndex].Add(curData);
                             LastHdpData[targetIndex].Add(HdpUtility.NormalizeUnit(subItem));
+                            maxValue = Math.Max(maxValue, curData.HighValue);
+                            minValue = Math.Min(minValue, string.IsNullOrEmpty(lowProperty) ? curData.HighValue : curData.LowValue);
                         }
                     }
                 }
             }
 
+            // A week with no readings gets the same 100 and 0 as the other graphs.
+            if (maxValue < minValue)
+            {
+                maxValue = 100;
+                minValue = 0;
+            }
 
             return dataList;
         }

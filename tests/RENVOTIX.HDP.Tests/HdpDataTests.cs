@@ -122,6 +122,34 @@ namespace RENVOTIX.HDP.Tests
         }
 
         [Fact]
+        public void ReadingsAddedToAYearWithNoFileAreAllKeptUntilTheSave()
+        {
+            UserInfo user = NewUser();
+            DateTime first = new DateTime(2024, 4, 1, 7, 0, 0), second = new DateTime(2024, 4, 2, 7, 0, 0);
+            HdpBwDataManager manager = new HdpBwDataManager { CurrentUser = user };
+            manager.AddData(first, new HdpBodyWeightData { dateTime = first, Weight = 70, WeightUnit = (int)UnitType.kg });
+            manager.LoadData(2023);
+            manager.AddData(second, new HdpBodyWeightData { dateTime = second, Weight = 71, WeightUnit = (int)UnitType.kg });
+            manager.SaveData(new List<int> { 2024 });
+
+            Assert.Equal(new[] { first, second }, Reload<HdpBwDataManager>(user, first)[2024].Keys);
+        }
+
+        [Fact]
+        public void ARecordWithANullStringOrASessionPropertyKeepsItsValuesInBytes()
+        {
+            HdpCFData data = new HdpCFData { dateTime = new DateTime(2024, 5, 14), ProgramId = null, DistanceStep = 1200 };
+            HdpCFData read = new HdpCFData();
+            read.ParseBytes(data.GetBytes());
+            Assert.Equal(new object[] { "", 1200.0 }, new object[] { read.ProgramId, read.DistanceStep });
+
+            byte[] session = new HdpSessionData().GetBytes();
+            byte[] sessions = HdpDataBase.SessionDataToBytes(new List<object> { new HdpSessionData() });
+            Assert.Equal(4 + session.Length, sessions.Length);
+            Assert.Equal(1, BitConverter.ToInt32(sessions, 0));
+        }
+
+        [Fact]
         public void APedometerUploadKeepsItsSessionsThroughTheFileAndShowsItsSteps()
         {
             UserInfo user = NewUser();
@@ -285,11 +313,15 @@ namespace RENVOTIX.HDP.Tests
         public void AUserReadsBackFromItsLine()
         {
             UserInfo user = new UserInfo { ID = "id1", Name = "Ann", Memo1 = "born 1980", Memo2 = "" };
+            UserInfo marked = new UserInfo { ID = "id2", Name = "Ann #2", Memo1 = "100%23 fit", Memo2 = "#" };
 
             UserInfo read = new UserInfo();
             read.FromString(user.ToString());
+            UserInfo readMarked = new UserInfo();
+            readMarked.FromString(marked.ToString());
 
             Assert.Equal(new[] { "id1", "Ann", "born 1980", "" }, new[] { read.ID, read.Name, read.Memo1, read.Memo2 });
+            Assert.Equal(new[] { "id2", "Ann #2", "100%23 fit", "#" }, new[] { readMarked.ID, readMarked.Name, readMarked.Memo1, readMarked.Memo2 });
         }
 
         [Theory]
@@ -357,9 +389,12 @@ namespace RENVOTIX.HDP.Tests
                 .Select(DateTime.Parse).GroupBy(t => t.Year)
                 .ToDictionary(g => g.Key, g => new SortedDictionary<DateTime, IList<HdpDataBase>>(g.ToDictionary(t => t, t => (IList<HdpDataBase>)new List<HdpDataBase> { reading(t) })));
 
-            Dictionary<int, IList<DataRange>> week = HdpUtility.GetDisplayData(data, new DateTime(2025, 1, 1), GraphType.WeeklyGraph, "HighValue", string.Empty);
+            double max, min, emptyMax, emptyMin;
+            Dictionary<int, IList<DataRange>> week = HdpUtility.GetDisplayData(data, new DateTime(2025, 1, 1), GraphType.WeeklyGraph, "HighValue", string.Empty, UnitType.EMPTY_UNIT, out max, out min);
+            HdpUtility.GetDisplayData(data, new DateTime(2025, 2, 1), GraphType.WeeklyGraph, "HighValue", string.Empty, UnitType.EMPTY_UNIT, out emptyMax, out emptyMin);
 
             Assert.Equal(new[] { 0, 30, 0, 0, 2, 0, 0 }, week.Values.Select(slot => slot.Sum(r => (int)r.HighValue)));
+            Assert.Equal(new[] { 30.0, 2.0, 100.0, 0.0 }, new[] { max, min, emptyMax, emptyMin });
         }
     }
 }
