@@ -87,6 +87,12 @@ namespace RENVOTIX.HDP.CustomControls
            {
                 LowValueList[graph] = 0;
            }
+            // Readings all at 40 or all at 60 give the same floor and ceiling; the floor then
+            // steps down by 20 so the graph keeps a range.
+            if (LowValueList[graph] >= HighValueList[graph])
+            {
+                LowValueList[graph] -= 20;
+            }
             List<string> vCoordinates = new List<string>();
 
             // High is passed plus one, so 180 and 40 give 141: 141 / 20 = 7 rows and a span of 141

@@ -34,15 +34,15 @@ namespace RENVOTIX.HDP.CustomControls
 
             VCoordinatesList = new List<List<string>>();
 
+            // One label per row line of the 0 to 100 scale, padded as HdpBpControl pads its own.
             List<string> vCoordinates1 = new List<string>
                                   {
-                                      "A",
-                                      "B",
-                                      "C",
-                                      "D",
-                                      "E",
-                                      "F",
-                                      "G"
+                                      "    0",
+                                      "  20",
+                                      "  40",
+                                      "  60",
+                                      "  80",
+                                      "100"
                                   };
 
             List<string> vCoordinates2 = new List<string>
