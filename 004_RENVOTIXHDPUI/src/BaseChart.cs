@@ -204,8 +204,8 @@ namespace RENVOTIX.HDP.UI
             path1Figure.StartPoint = startPt;
             path1Figure.Segments.Add(bezier);
 
-            // penWidth is never applied here, so curves keep the default thickness.
             path.Stroke = new SolidColorBrush(Color.FromArgb(255, 5, 0, 0));
+            path.StrokeThickness = penWidth;
             PathGeometry pathGeometry = new PathGeometry();
             pathGeometry.Figures.Add(path1Figure);
 

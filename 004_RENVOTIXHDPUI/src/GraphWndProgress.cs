@@ -66,7 +66,7 @@ namespace RENVOTIX.HDP.UI
 		/// </summary>
 		public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
 		{
-			List<int> intList = value as List<int>;
+			List<int> intList = value as List<int> ?? new List<int>();
 			StringBuilder sb = new StringBuilder();
 			foreach (var item in intList)
 			{

@@ -992,9 +992,9 @@ namespace RENVOTIX.HDP.UI
             }
 
 
-            // wParam is read as an int command code and compared with the LE constants. Zero means
-            // no command.
-            int value = (int)wParam;
+            // A WM_COPYDATA's wParam is the LE command code, compared with the LE constants; the
+            // callback's wParam is its data pointer, not a command. Zero means no command.
+            int value = msg == 74 ? (int)wParam : 0;
             if (value == 0)
             {
                 return false;

@@ -60,8 +60,9 @@ namespace RENVOTIX.HDP.UI
 		{
 			var valueList = langDict.Values.ToList<string>();
 			// IndexOf gives -1 when the stored language code is not in langDict, which leaves
-			// nothing selected.
+			// nothing selected; Apply then keeps the stored code.
 			int index = valueList.IndexOf(MainWindow.configManager.LastLanguage);
+			selectedLanguage = MainWindow.configManager.LastLanguage;
 			this.LanguageComboBox.DataContext = this;
 			this.LanguageComboBox.SelectedIndex = index;
 

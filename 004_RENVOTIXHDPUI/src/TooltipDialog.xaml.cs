@@ -19,6 +19,7 @@ namespace RENVOTIX.HDP.UI
 
         public TooltipDialog()
         {
+            InitializeComponent();
         }
 
         private void Window_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
