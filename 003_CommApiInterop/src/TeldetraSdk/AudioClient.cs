@@ -34,10 +34,11 @@ namespace CommApiInterop.TeldetraSdk {
     /// listener is attached.
     /// </summary>
     uint OnAuidoAgentEvent(IntPtr data, uint dataLen) {
-      // The handler is read twice here, so a listener removed between the check and the call can
-      // leave it null.
-      if (_onAudioEvent != null) {
-        _onAudioEvent(data, dataLen);
+      // The handler is read once, so a listener removed meanwhile on another thread can't leave
+      // it null between the check and the call.
+      OnAudioEventDelegate onAudioEvent = _onAudioEvent;
+      if (onAudioEvent != null) {
+        onAudioEvent(data, dataLen);
       }
       return 0;
     }
