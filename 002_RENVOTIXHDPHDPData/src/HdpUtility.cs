@@ -992,8 +992,6 @@ namespace RENVOTIX.HDP.HDPData
                                 int targetIndex = item.Key.DayOfWeek - startDate.DayOfWeek;
                                 dataList[targetIndex].Add(curData);
                                 LastHdpData[targetIndex].Add(HdpUtility.NormalizeUnit(subItem));
-                                maxValue = Math.Max(maxValue, curData.HighValue);
-                                minValue = Math.Min(minValue, string.IsNullOrEmpty(lowProperty) ? curData.HighValue : curData.LowValue);
                             }
                         }
                     }
@@ -1017,8 +1015,6 @@ namespace RENVOTIX.HDP.HDPData
                                 int targetIndex = item.Key.DayOfWeek - startDate.DayOfWeek;
                                 dataList[targetIndex].Add(curData);
                                 LastHdpData[targetIndex].Add(HdpUtility.NormalizeUnit(subItem));
-                                maxValue = Math.Max(maxValue, curData.HighValue);
-                                minValue = Math.Min(minValue, string.IsNullOrEmpty(lowProperty) ? curData.HighValue : curData.LowValue);
                             }
                         }
                     }
@@ -1043,13 +1039,19 @@ namespace RENVOTIX.HDP.HDPData
                             int targetIndex = item.Key.DayOfWeek - startDate.DayOfWeek;
                             dataList[targetIndex].Add(curData);
                             LastHdpData[targetIndex].Add(HdpUtility.NormalizeUnit(subItem));
-                            maxValue = Math.Max(maxValue, curData.HighValue);
-                            minValue = Math.Min(minValue, string.IsNullOrEmpty(lowProperty) ? curData.HighValue : curData.LowValue);
                         }
                     }
                 }
             }
 
+            foreach (IList<DataRange> slot in dataList.Values)
+            {
+                foreach (DataRange range in slot)
+                {
+                    maxValue = Math.Max(maxValue, range.HighValue);
+                    minValue = Math.Min(minValue, string.IsNullOrEmpty(lowProperty) ? range.HighValue : range.LowValue);
+                }
+            }
             // A week with no readings gets the same 100 and 0 as the other graphs.
             if (maxValue < minValue)
             {
