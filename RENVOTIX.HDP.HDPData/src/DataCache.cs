@@ -22,7 +22,7 @@ namespace RENVOTIX.HDP.HDPData
             return lastAccessList.Contains(key);
         }
 
-        public void AddData(string userId, int year, object obj)
+        public void AddData(string userId, int year, object data)
         {
             string key = userId + year.ToString();
             if (IsCacheAvailable(userId, year))
@@ -31,7 +31,7 @@ namespace RENVOTIX.HDP.HDPData
                 // least recently used key.
                 lastAccessList.Remove(key);
                 lastAccessList.Add(key);
-                dataCache[key] = obj;
+                dataCache[key] = data;
             }
             else
             {
@@ -44,12 +44,12 @@ namespace RENVOTIX.HDP.HDPData
                     lastAccessList.Add(key);
 
                     dataCache.Remove(removeKey);
-                    dataCache.Add(key, obj);
+                    dataCache.Add(key, data);
                 }
                 else
                 {
                     lastAccessList.Add(key);
-                    dataCache.Add(key, obj);
+                    dataCache.Add(key, data);
                 }
             }
         }

@@ -45,7 +45,7 @@ namespace RENVOTIX.HDP.HDPData
 
             // Building the path also creates the user's data directory if it is missing, so even a
             // read-only load leaves a directory behind.
-            string filePath = GetFilePath(id, year.ToString(), GetDateType());
+            string filePath = GetFilePath(id, year.ToString(), GetDataType());
 
             // With no file, DataDict stays empty and is cached as it is, so readings added to it
             // before the first save are still there on the next call for this year.
@@ -108,11 +108,9 @@ namespace RENVOTIX.HDP.HDPData
             return dict;
         }
 
-        protected void SetValue(object obj)
+        protected void SetValue(object dict)
         {
-            Dictionary<int, SortedDictionary<DateTime, IList<HdpDataBase>>> dict = new Dictionary<int, SortedDictionary<DateTime, IList<HdpDataBase>>>();
-
-            this.DataDict = obj as Dictionary<int, SortedDictionary<DateTime, IList<HdpDataBase>>>;
+            this.DataDict = dict as Dictionary<int, SortedDictionary<DateTime, IList<HdpDataBase>>>;
             if (this.DataDict == null)
                 this.DataDict = new Dictionary<int, SortedDictionary<DateTime, IList<HdpDataBase>>> ();
         }
@@ -124,7 +122,7 @@ namespace RENVOTIX.HDP.HDPData
 
         protected abstract void AddItems(byte[] buffer);
 
-        protected abstract DataType GetDateType();
+        protected abstract DataType GetDataType();
 
         /// <summary>
         /// A null yearList saves every year held in DataDict; otherwise only the listed ones.
@@ -135,7 +133,7 @@ namespace RENVOTIX.HDP.HDPData
             {
                 if (yearList == null || yearList.Contains(dictPair.Key))
                 {
-                    string filePath = GetFilePath(CurrentUser.ID, dictPair.Key.ToString(), GetDateType());
+                    string filePath = GetFilePath(CurrentUser.ID, dictPair.Key.ToString(), GetDataType());
 
                     // FileMode.Create empties any existing file, so the writes below start from
                     // byte zero instead of overwriting part of older, longer content.
@@ -199,7 +197,7 @@ namespace RENVOTIX.HDP.HDPData
                 return;
             }
 
-            DataType dataType = GetDateType();
+            DataType dataType = GetDataType();
             string dataTypeString = dataType.ToString();
 
             // Files are matched by a type name appearing anywhere in the file name, so this
@@ -244,7 +242,7 @@ namespace RENVOTIX.HDP.HDPData
         /// </summary>
         private void SaveList(string UserID, DateTime dateTime)
         {
-            string filePath = GetFilePath(UserID, dateTime.Year.ToString(), GetDateType());
+            string filePath = GetFilePath(UserID, dateTime.Year.ToString(), GetDataType());
 
             if (File.Exists(filePath))
             {
@@ -352,7 +350,7 @@ namespace RENVOTIX.HDP.HDPData
             }
         }
 
-        protected override DataType GetDateType()
+        protected override DataType GetDataType()
         {
             return DataType.HeartRate;
         }
@@ -397,7 +395,7 @@ namespace RENVOTIX.HDP.HDPData
             }
         }
 
-        protected override DataType GetDateType()
+        protected override DataType GetDataType()
         {
             return DataType.BodyWeight;
         }

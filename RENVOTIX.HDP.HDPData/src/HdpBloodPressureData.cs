@@ -14,12 +14,12 @@ namespace RENVOTIX.HDP.HDPData
         public int BloodPressureUnit { get; set; }
         public int PulseValueUnit { get; set; }
 
-        public const int BodyMoved_1 = 0x01;
-        public const int CuffNotFit_2 = 0x02 * 5;
-        public const int IrregularPulse_3 = 0x04 * 25;
-        public const int LowPulseRate_4 = 0x08 * 125;
-        public const int HighPulseRate_5 = 0x10 * 625;
-        public const int IncorrectPos_6 = 0x20 * 3125;
+        public const int BodyMoved_1 = 1;
+        public const int CuffNotFit_2 = 10;
+        public const int IrregularPulse_3 = 100;
+        public const int LowPulseRate_4 = 1000;
+        public const int HighPulseRate_5 = 10000;
+        public const int IncorrectPos_6 = 100000;
         public int LeMeasureStatus { get; set; }
 
 

@@ -59,7 +59,7 @@ namespace RENVOTIX.HDP.HDPData
             }
         }
 
-        protected override DataType GetDateType()
+        protected override DataType GetDataType()
         {
             return DataType.BloodPressure;
         }

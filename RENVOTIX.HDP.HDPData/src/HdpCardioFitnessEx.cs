@@ -79,8 +79,7 @@ namespace RENVOTIX.HDP.HDPData
             }
             catch { }
 
-            DataRange data = new DataRange { LowValue = lowValue, HighValue = highValue, dateTime = dateTime };
-            return data;
+            return new DataRange { LowValue = lowValue, HighValue = highValue, dateTime = dateTime };
         }
     }
 }

@@ -11,7 +11,6 @@ namespace RENVOTIX.HDP.HDPData
         {
             string strResult = dateTime.ToString("o") + "#";
             Type tp = this.GetType();
-            var ps = tp.GetProperties();
             foreach (System.Reflection.PropertyInfo pi in tp.GetProperties())
             {
                 if (pi.Name == "dateTime")
@@ -92,9 +91,9 @@ namespace RENVOTIX.HDP.HDPData
             else if (intOrgList != null)
             {
                 count = intOrgList.Count;
-                foreach (int ii in intOrgList)
+                foreach (int intValue in intOrgList)
                 {
-                    byte[] bufferInt = BitConverter.GetBytes(ii);
+                    byte[] bufferInt = BitConverter.GetBytes(intValue);
                     bufferList.Add(bufferInt);
                 }
             }
@@ -124,18 +123,17 @@ namespace RENVOTIX.HDP.HDPData
                 count = orgList.Count;
                 foreach (object obj in orgList)
                 {
-                    byte[] bufferInt = BitConverter.GetBytes((float)obj);
-                    bufferList.Add(bufferInt);
+                    byte[] bufferFloat = BitConverter.GetBytes((float)obj);
+                    bufferList.Add(bufferFloat);
                 }
             }
             else if (floatOrgList != null)
             {
                 count = floatOrgList.Count;
-                foreach (float obj in floatOrgList)
+                foreach (float floatValue in floatOrgList)
                 {
-                    float fv = (float)obj;
-                    byte[] bufferInt = BitConverter.GetBytes((float)fv);
-                    bufferList.Add(bufferInt);
+                    byte[] bufferFloat = BitConverter.GetBytes(floatValue);
+                    bufferList.Add(bufferFloat);
                 }
             }
 
@@ -164,18 +162,17 @@ namespace RENVOTIX.HDP.HDPData
                 count = orgList.Count;
                 foreach (object obj in orgList)
                 {
-                    byte[] bufferInt = BitConverter.GetBytes((double)obj);
-                    bufferList.Add(bufferInt);
+                    byte[] bufferDouble = BitConverter.GetBytes((double)obj);
+                    bufferList.Add(bufferDouble);
                 }
             }
             else if (doubleOrgList != null)
             {
                 count = doubleOrgList.Count;
-                foreach (double obj in doubleOrgList)
+                foreach (double doubleValue in doubleOrgList)
                 {
-                    double fv = (double)obj;
-                    byte[] bufferInt = BitConverter.GetBytes((double)fv);
-                    bufferList.Add(bufferInt);
+                    byte[] bufferDouble = BitConverter.GetBytes(doubleValue);
+                    bufferList.Add(bufferDouble);
                 }
             }
 
@@ -192,12 +189,12 @@ namespace RENVOTIX.HDP.HDPData
 
         public static byte[] UShortToBytes(object value)
         {
-            List<object> strList = value as List<object>;
+            List<object> orgList = value as List<object>;
             List<byte[]> bufferList = new List<byte[]>();
-            bufferList.Add(BitConverter.GetBytes(strList.Count));
-            int totalLength = strList.Count * 2 + 4;
+            bufferList.Add(BitConverter.GetBytes(orgList.Count));
+            int totalLength = orgList.Count * 2 + 4;
 
-            foreach (object obj in strList)
+            foreach (object obj in orgList)
             {
                 byte[] buf = BitConverter.GetBytes((ushort)obj);
                 bufferList.Add(buf);
@@ -216,12 +213,12 @@ namespace RENVOTIX.HDP.HDPData
 
         public static byte[] DateTimeToBytes(object value)
         {
-            List<object> strList = value as List<object>;
+            List<object> orgList = value as List<object>;
             List<byte[]> bufferList = new List<byte[]>();
-            bufferList.Add(BitConverter.GetBytes(strList.Count));
-            int totalLength = strList.Count * 8 + 4;
+            bufferList.Add(BitConverter.GetBytes(orgList.Count));
+            int totalLength = orgList.Count * 8 + 4;
 
-            foreach (object obj in strList)
+            foreach (object obj in orgList)
             {
                 DateTime orgDateTime = (DateTime)obj;
                 byte[] buf = BitConverter.GetBytes(orgDateTime.ToBinary());
@@ -242,12 +239,12 @@ namespace RENVOTIX.HDP.HDPData
 
         public static byte[] FloatListToBytes(object value)
         {
-            List<object> strList = value as List<object>;
+            List<object> orgList = value as List<object>;
             List<byte[]> bufferList = new List<byte[]>();
-            bufferList.Add(BitConverter.GetBytes(strList.Count));
+            bufferList.Add(BitConverter.GetBytes(orgList.Count));
             int totalLength = 4;
 
-            foreach (object obj in strList)
+            foreach (object obj in orgList)
             {
                 byte[] buf = FloatToBytes(obj);
                 bufferList.Add(buf);
@@ -267,12 +264,12 @@ namespace RENVOTIX.HDP.HDPData
 
         public static byte[] DoubleListToBytes(object value)
         {
-            List<object> strList = value as List<object>;
+            List<object> orgList = value as List<object>;
             List<byte[]> bufferList = new List<byte[]>();
-            bufferList.Add(BitConverter.GetBytes(strList.Count));
+            bufferList.Add(BitConverter.GetBytes(orgList.Count));
             int totalLength = 4;
 
-            foreach (object obj in strList)
+            foreach (object obj in orgList)
             {
                 byte[] buf = DoubleToBytes(obj);
                 bufferList.Add(buf);
@@ -354,8 +351,7 @@ namespace RENVOTIX.HDP.HDPData
                     count = subList.Count;
                     foreach (HdpSubSessionData orgData in subList)
                     {
-                        HdpSubSessionData hdpSubSessionData = orgData as HdpSubSessionData;
-                        byte[] buf = hdpSubSessionData.GetBytes();
+                        byte[] buf = orgData.GetBytes();
                         bufferList.Add(buf);
                         size += buf.Length;
                     }
@@ -383,12 +379,12 @@ namespace RENVOTIX.HDP.HDPData
         /// <returns></returns>
         public static byte[] SubSessionDataListToBytes(object value)
         {
-            List<object> strList = value as List<object>;
+            List<object> orgList = value as List<object>;
             List<byte[]> bufferList = new List<byte[]>();
-            bufferList.Add(BitConverter.GetBytes(strList.Count));
+            bufferList.Add(BitConverter.GetBytes(orgList.Count));
             int totalLength = 4;
 
-            foreach (object obj in strList)
+            foreach (object obj in orgList)
             {
                 byte[] buf = SubSessionDataToBytes(obj);
                 bufferList.Add(buf);
@@ -456,12 +452,12 @@ namespace RENVOTIX.HDP.HDPData
         /// <returns></returns>
         public static byte[] SessionDataListToBytes(object value)
         {
-            List<object> strList = value as List<object>;
+            List<object> orgList = value as List<object>;
             List<byte[]> bufferList = new List<byte[]>();
-            bufferList.Add(BitConverter.GetBytes(strList.Count));
+            bufferList.Add(BitConverter.GetBytes(orgList.Count));
             int totalLength = 4;
 
-            foreach (object obj in strList)
+            foreach (object obj in orgList)
             {
                 byte[] buf = SessionDataToBytes(obj);
                 bufferList.Add(buf);
@@ -586,18 +582,18 @@ namespace RENVOTIX.HDP.HDPData
         public static object ParseSubSessionDataList(byte[] buf, int offset, out int offsetInc)
         {
             offsetInc = offset;
-            int cfCount = BitConverter.ToInt32(buf, offset);
+            int subSessionCount = BitConverter.ToInt32(buf, offset);
             offset += 4;
 
-            List<HdpSubSessionData> cfList = new List<HdpSubSessionData>();
-            while (cfCount-- > 0)
+            List<HdpSubSessionData> subSessionList = new List<HdpSubSessionData>();
+            while (subSessionCount-- > 0)
             {
-                HdpSubSessionData cf = new HdpSubSessionData();
-                offset += cf.ParseBytes(buf, offset);
-                cfList.Add(cf);
+                HdpSubSessionData subSession = new HdpSubSessionData();
+                offset += subSession.ParseBytes(buf, offset);
+                subSessionList.Add(subSession);
             }
             offsetInc = offset - offsetInc;
-            return cfList;
+            return subSessionList;
         }
 
         public static object ParseSessionData(byte[] buf, int startIndex, out int offsetInc)
@@ -615,15 +611,15 @@ namespace RENVOTIX.HDP.HDPData
             int sessionCount = BitConverter.ToInt32(buf, offset);
             offset += 4;
 
-            List<HdpSessionData> cfList = new List<HdpSessionData>();
+            List<HdpSessionData> sessionList = new List<HdpSessionData>();
             while (sessionCount-- > 0)
             {
                 HdpSessionData session = new HdpSessionData();
                 offset += session.ParseBytes(buf, offset);
-                cfList.Add(session);
+                sessionList.Add(session);
             }
             offsetInc = offset - offsetInc;
-            return cfList;
+            return sessionList;
         }
         #endregion
 
@@ -719,14 +715,14 @@ namespace RENVOTIX.HDP.HDPData
                 indexers.Add(tp, 0);
             }
 
-            int valueTmp = 0;
+            int itemCount = 0;
             int offset = OrgOffset + 4;
             int offsetInc = 0;
             foreach (Type tp in TypeList)
             {
                 Console.WriteLine(GetType().ToString() + "\t" + tp.ToString());
-                offset += GetItemCount(buf, offset, out valueTmp);
-                while (valueTmp-- > 0)
+                offset += GetItemCount(buf, offset, out itemCount);
+                while (itemCount-- > 0)
                 {
                     object obj = ParseDict[tp](buf, offset, out offsetInc);
                     offset += offsetInc;

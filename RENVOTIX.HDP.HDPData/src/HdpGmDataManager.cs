@@ -50,7 +50,7 @@ namespace RENVOTIX.HDP.HDPData
             }
         }
 
-        protected override DataType GetDateType()
+        protected override DataType GetDataType()
         {
            return DataType.GlucoseMeter;
         }

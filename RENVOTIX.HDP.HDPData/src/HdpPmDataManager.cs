@@ -46,7 +46,7 @@ namespace RENVOTIX.HDP.HDPData
         /// get data type
         /// </summary>
         /// <returns></returns>
-        protected override DataType GetDateType()
+        protected override DataType GetDataType()
         {
             return DataType.Pedometer;
         }

@@ -83,7 +83,7 @@ namespace RENVOTIX.HDP.HDPData
         /// get data type
         /// </summary>
         /// <returns></returns>
-        protected override DataType GetDateType()
+        protected override DataType GetDataType()
         {
             return DataType.BodyTemperature;
         }
@@ -104,8 +104,7 @@ namespace RENVOTIX.HDP.HDPData
                 return string.Empty;
             // Adds 0.5, then the int cast truncates toward zero. 36.6 gives "37", while -2.7 gives
             // -2.2, shown as "-2".
-            string avalue = ((int)(dvalue + 0.5)).ToString();
-            return avalue;
+            return ((int)(dvalue + 0.5)).ToString();
         }
 
         /// <summary>

@@ -666,8 +666,7 @@ namespace RENVOTIX.HDP.HDPData
                     List<double> valueList = new List<double>();
                     foreach (double value in record.GroupSteps.valueArray)
                     {
-                        double dValue = (double)value;
-                        valueList.Add(dValue);
+                        valueList.Add(value);
                     }
                     data.GroupStepsValueList = valueList;
                     data.GroupStepsValueUnit = record.GroupSteps.UnitCode;
@@ -776,12 +775,12 @@ namespace RENVOTIX.HDP.HDPData
             // example, body moved plus irregular pulse gives 1 + 100 = 101, and all six flags give
             // 111111.
             data.LeMeasureStatus = 0;
-            data.LeMeasureStatus += (record.BodyMoved) ? 1 : 0;
-            data.LeMeasureStatus += (record.CuffNotFit) ? 10 : 0;
-            data.LeMeasureStatus += (record.IrregularPulse) ? 100 : 0;
-            data.LeMeasureStatus += (record.LessThanLowRateRange) ? 1000 : 0;
-            data.LeMeasureStatus += (record.ExceedUpperRateRange) ? 10000 : 0;
-            data.LeMeasureStatus += (record.IncorrectMeasuerPosition) ? 100000 : 0;
+            data.LeMeasureStatus += (record.BodyMoved) ? HdpBloodPressureData.BodyMoved_1 : 0;
+            data.LeMeasureStatus += (record.CuffNotFit) ? HdpBloodPressureData.CuffNotFit_2 : 0;
+            data.LeMeasureStatus += (record.IrregularPulse) ? HdpBloodPressureData.IrregularPulse_3 : 0;
+            data.LeMeasureStatus += (record.LessThanLowRateRange) ? HdpBloodPressureData.LowPulseRate_4 : 0;
+            data.LeMeasureStatus += (record.ExceedUpperRateRange) ? HdpBloodPressureData.HighPulseRate_5 : 0;
+            data.LeMeasureStatus += (record.IncorrectMeasuerPosition) ? HdpBloodPressureData.IncorrectPos_6 : 0;
 
 
             return data;

@@ -675,7 +675,7 @@ namespace RENVOTIX.HDP.HDPData
             UnitType defType;
             try
             {
-                targetUnit = (UnitType)(int)theType;
+                targetUnit = (UnitType)theType;
                 defType = defaultUnitType[targetUnit];
             }
             catch (Exception)
