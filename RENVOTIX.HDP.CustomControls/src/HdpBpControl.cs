@@ -127,12 +127,11 @@ namespace RENVOTIX.HDP.CustomControls
         /// </summary>
         private int GetRowCount(int high, int low)
         {
-            int k = high - low;
-            // This local list shadows the RowCountList property.
-            List<int> RowCountList = new List<int> { 20, 10, 5 };
-            foreach (int i in RowCountList)
+            int range = high - low;
+            List<int> steps = new List<int> { 20, 10, 5 };
+            foreach (int step in steps)
             {
-                int result = k / i;
+                int result = range / step;
                 if (result >= 5 && result <= 15)
                 {
                     return result;

@@ -141,9 +141,7 @@ namespace RENVOTIX.HDP.CustomControls
                 // spaces followed by "0".
                 vCoordinates[i] = vCoordinates[i].PadLeft((maxItemLen - vCoordinates[i].Length) * 2 + vCoordinates[i].Length, ' ');
             }
-            List<List<string>> vCoordinatesList = new List<List<string>>();
-            vCoordinatesList.Add(vCoordinates);
-            VCoordinatesList = vCoordinatesList;
+            VCoordinatesList = new List<List<string>> { vCoordinates };
         }
     }
 }

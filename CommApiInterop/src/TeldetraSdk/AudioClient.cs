@@ -5,7 +5,7 @@ namespace CommApiInterop.TeldetraSdk {
 
     public static readonly Guid AUDIO_GUID = new Guid("0E2E0181-E7D9-4F65-8F7F-B6DB6BA3068A");
 
-    SafeNativeMethods.UIEventProcDelegate _action;
+    SafeNativeMethods.UIEventProcDelegate _eventCallback;
     OnAudioEventDelegate _onAudioEvent;
 
     public event OnAudioEventDelegate OnAudioEvent {
@@ -17,8 +17,8 @@ namespace CommApiInterop.TeldetraSdk {
       SafeNativeMethods.CA_Initialize();
       // The delegate is held in a field so the garbage collector does not reclaim it while native
       // code still holds the callback pointer.
-      _action = OnAuidoAgentEvent;
-      m_registerId = SafeNativeMethods.CA_RegisterUIEvtCallback(_action);
+      _eventCallback = OnAuidoAgentEvent;
+      m_registerId = SafeNativeMethods.CA_RegisterUIEvtCallback(_eventCallback);
     }
 
     ~AudioClient() {
@@ -50,7 +50,7 @@ namespace CommApiInterop.TeldetraSdk {
     Guid m_registerId;
 
     // Keep track of whether we have been disposed yet
-    bool _dispose;
+    bool _disposed;
 
     public void Dispose() {
       Dispose(true);
@@ -60,10 +60,10 @@ namespace CommApiInterop.TeldetraSdk {
     void Dispose(bool disposing) {
       // The flag makes a second Dispose, or the finalizer after a manual Dispose, skip
       // deregistering and uninitializing again.
-      if (!_dispose) {
+      if (!_disposed) {
         SafeNativeMethods.CA_DeregisterUIEvtCallback(m_registerId);
         SafeNativeMethods.CA_Unintialize();
-        _dispose = true;
+        _disposed = true;
       }
     }
 
