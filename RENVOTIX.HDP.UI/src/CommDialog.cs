@@ -21,8 +21,8 @@ namespace RENVOTIX.HDP.UI
 		private void Window_Loaded(object sender, RoutedEventArgs e)
 		{
 			System.Windows.Interop.WindowInteropHelper wih = new System.Windows.Interop.WindowInteropHelper(this);
-			IntPtr wndHandler = wih.Handle;
-			System.Windows.Interop.HwndSource source = System.Windows.Interop.HwndSource.FromHwnd(wndHandler);
+			IntPtr windowHandle = wih.Handle;
+			System.Windows.Interop.HwndSource source = System.Windows.Interop.HwndSource.FromHwnd(windowHandle);
 			// The hook can only be added once the window handle exists, which is why it is done on
 			// Loaded and not in the constructor.
 			source.AddHook(new System.Windows.Interop.HwndSourceHook(this.WndProc));
@@ -36,15 +36,15 @@ namespace RENVOTIX.HDP.UI
 			switch(msg)
 			{
 				case 0x4A:  //WM_COPYDATA
-					COPYDATASTRUCT mystr = new COPYDATASTRUCT();
-					Type mytype = mystr.GetType();
+					COPYDATASTRUCT copyData = new COPYDATASTRUCT();
+					Type copyDataType = copyData.GetType();
 					// The structure is read but not used here; the raw message arguments are what
 					// get forwarded.
-					mystr = (COPYDATASTRUCT)Marshal.PtrToStructure(lParam, mytype);
-                    IntPtr mainWndHandler = new System.Windows.Interop.WindowInteropHelper(mainWindow).Handle;
+					copyData = (COPYDATASTRUCT)Marshal.PtrToStructure(lParam, copyDataType);
+                    IntPtr mainWindowHandle = new System.Windows.Interop.WindowInteropHelper(mainWindow).Handle;
                     // The original lParam is forwarded while the message is still being handled.
                     // The sender's data pointer is valid only for this call.
-                    NativeAdapter.MethodStub.ForwordMsg(mainWndHandler, msg, wParam, lParam);
+                    NativeAdapter.MethodStub.ForwordMsg(mainWindowHandle, msg, wParam, lParam);
 					break;
 
 				default:

@@ -108,10 +108,10 @@ namespace RENVOTIX.HDP.UI
 
 		private void LanguageComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
 		{
-			object obj = e.AddedItems[0];
+			object selectedItem = e.AddedItems[0];
 			// Unlike SettingDialog, a language change applies at once and is not saved.
-			ownerWindow.SetLanguage( langDict[obj.ToString()]);
-			this.SetLanguage(langDict[obj.ToString()]);
+			ownerWindow.SetLanguage( langDict[selectedItem.ToString()]);
+			this.SetLanguage(langDict[selectedItem.ToString()]);
 		}
 
 		private void Window_Loaded(object sender, RoutedEventArgs e)
@@ -119,10 +119,10 @@ namespace RENVOTIX.HDP.UI
 			// The label shows an "inquiring" text until a reply arrives. The two requests ask the
 			// stack window for the interval range and the current interval value.
 			this.IntervalRangeLabel.Content = Application.Current.FindResource("LE_InqueryingData");
-			int dhHandler = MethodStub.GetWindowHandler("BTVSTACK", "TeldetraStack");
+			int stackHandle = MethodStub.GetWindowHandler(MainWindow.TeldetraStackClassName, MainWindow.TeldetraStackWindowTitle);
             NetLeDataEx ndata = new NetLeDataEx();
-            MethodStub.SendData(dhHandler, 6153, NativeAdapter.HdpConsts.LeInquireIntervalRange, ndata);
-            MethodStub.SendData(dhHandler, 6153, NativeAdapter.HdpConsts.LeInquireIntervalValue, ndata);
+            MethodStub.SendData(stackHandle, (int)NetWindowEvent.NCT_MSG_WINDOW_FROM_CSP, NativeAdapter.HdpConsts.LeInquireIntervalRange, ndata);
+            MethodStub.SendData(stackHandle, (int)NetWindowEvent.NCT_MSG_WINDOW_FROM_CSP, NativeAdapter.HdpConsts.LeInquireIntervalValue, ndata);
 		}
 
         /// <summary>
@@ -130,7 +130,7 @@ namespace RENVOTIX.HDP.UI
         /// </summary>
 		private void ApplySetting()
 		{
-            int handler = NativeAdapter.MethodStub.GetWindowHandler("BTVSTACK", "TeldetraStack");
+            int stackHandle = NativeAdapter.MethodStub.GetWindowHandler(MainWindow.TeldetraStackClassName, MainWindow.TeldetraStackWindowTitle);
 			NetLeDataEx ndata = new NetLeDataEx();
 			
 			try
@@ -138,7 +138,7 @@ namespace RENVOTIX.HDP.UI
 				// Parsing happens first, so text that is not a number skips the send and marks the
 				// box red. A send that throws also marks it red.
 				ndata.value = int.Parse(this.IntervalValueText.Text.ToString());
-				MethodStub.SendData(handler, 6153, NativeAdapter.HdpConsts.LeSetIntervalRange, ndata);
+				MethodStub.SendData(stackHandle, (int)NetWindowEvent.NCT_MSG_WINDOW_FROM_CSP, NativeAdapter.HdpConsts.LeSetIntervalRange, ndata);
 				// Alpha 0 makes the background fully transparent, which clears any earlier error
 				// mark.
 				this.IntervalValueText.Background = new SolidColorBrush(Color.FromArgb(0,0,0,0));

@@ -172,15 +172,15 @@ namespace RENVOTIX.HDP.UI
             // Must be read after construction starts on the dispatcher thread; otherwise Current
             // would not be the WPF context that HdpDataArriveHandler posts to.
             SynchronizationContext = SynchronizationContext.Current;
-            (BodyWeightGraphCtrl as HdpControl).ToolTipHandler += new HdpControl.ShowToolTip(ToolTipDialog);
-            (BloodPressureGraphCtrl as HdpControl).ToolTipHandler += new HdpControl.ShowToolTip(ToolTipDialog);
-            (PedometerGraphCtrl as HdpControl).ToolTipHandler += new HdpControl.ShowToolTip(ToolTipDialog);
-            (GlucoseGraphCtrl as HdpControl).ToolTipHandler += new HdpControl.ShowToolTip(ToolTipDialog);
+            BodyWeightGraphCtrl.ToolTipHandler += new HdpControl.ShowToolTip(ToolTipDialog);
+            BloodPressureGraphCtrl.ToolTipHandler += new HdpControl.ShowToolTip(ToolTipDialog);
+            PedometerGraphCtrl.ToolTipHandler += new HdpControl.ShowToolTip(ToolTipDialog);
+            GlucoseGraphCtrl.ToolTipHandler += new HdpControl.ShowToolTip(ToolTipDialog);
 
-            (BodyWeightGraphCtrl as HdpControl).SwitchToDataDetialHandler += new HdpControl.SwitchToDataDetail(SwitchToDateDetial);
-            (BloodPressureGraphCtrl as HdpControl).SwitchToDataDetialHandler += new HdpControl.SwitchToDataDetail(SwitchToDateDetial);
-            (PedometerGraphCtrl as HdpControl).SwitchToDataDetialHandler += new HdpControl.SwitchToDataDetail(SwitchToDateDetial);
-            (GlucoseGraphCtrl as HdpControl).SwitchToDataDetialHandler += new HdpControl.SwitchToDataDetail(SwitchToDateDetial);
+            BodyWeightGraphCtrl.SwitchToDataDetialHandler += new HdpControl.SwitchToDataDetail(SwitchToDateDetial);
+            BloodPressureGraphCtrl.SwitchToDataDetialHandler += new HdpControl.SwitchToDataDetail(SwitchToDateDetial);
+            PedometerGraphCtrl.SwitchToDataDetialHandler += new HdpControl.SwitchToDataDetail(SwitchToDateDetial);
+            GlucoseGraphCtrl.SwitchToDataDetialHandler += new HdpControl.SwitchToDataDetail(SwitchToDateDetial);
 
             ContentGrid.DataContext = this;
             BodyWeightDataGrid.DataContext = this;
@@ -217,8 +217,8 @@ namespace RENVOTIX.HDP.UI
                 notifyIcon.Visible = true;
                 notifyIcon.MouseClick += new System.Windows.Forms.MouseEventHandler(notifyIcon_MouseClick);
                 notifyIcon.ContextMenu = new System.Windows.Forms.ContextMenu(new System.Windows.Forms.MenuItem[] {
-                    new System.Windows.Forms.MenuItem(FindResource("ShowWindow") as string, item1_Click),
-                    new System.Windows.Forms.MenuItem(FindResource("Exit") as string, item2_Click) });
+                    new System.Windows.Forms.MenuItem(FindResource("ShowWindow") as string, showWindowItem_Click),
+                    new System.Windows.Forms.MenuItem(FindResource("Exit") as string, exitItem_Click) });
                 ShowBalloonTip(FindResource("AppIsRunning") as string, 1000);
                 this.StateChanged += new EventHandler(MainWindow_StateChanged);
                 this.Closing += new System.ComponentModel.CancelEventHandler(MainWindow_Closing);
@@ -280,16 +280,16 @@ namespace RENVOTIX.HDP.UI
         /// </summary>
         private void window_Loaded(object sender, RoutedEventArgs e)
         {
-            IntPtr ptr = new System.Windows.Interop.WindowInteropHelper(this).Handle;
-            System.Windows.Interop.HwndSource source = System.Windows.Interop.HwndSource.FromHwnd(ptr);
+            IntPtr hwnd = new System.Windows.Interop.WindowInteropHelper(this).Handle;
+            System.Windows.Interop.HwndSource source = System.Windows.Interop.HwndSource.FromHwnd(hwnd);
             source.AddHook(new System.Windows.Interop.HwndSourceHook(WndProc));
 
             // The native handle is published statically and sent in the open event as 8 bytes,
             // matching BitConverter on a long.
-            windowHandle = (long)ptr;
-            byte[] b = System.BitConverter.GetBytes((long)ptr);
+            windowHandle = (long)hwnd;
+            byte[] handleBytes = System.BitConverter.GetBytes((long)hwnd);
 
-            this.SendWindowEventMsg(NetWindowEvent.NCT_MSG_WINDOW_OPEN, b);
+            this.SendWindowEventMsg(NetWindowEvent.NCT_MSG_WINDOW_OPEN, handleBytes);
             
             // An invisible owned helper window is shown far off-screen, at Int32.MinValue to the
             // left, so it exists with its own handle without being seen.
@@ -386,24 +386,24 @@ namespace RENVOTIX.HDP.UI
         {
             Int64 handle = (Int64)new System.Windows.Interop.WindowInteropHelper(this).Handle;
             
-            byte[] ba = new byte[8];
-            byte[] b = System.BitConverter.GetBytes(handle);
-            for (int i = 0; i < ba.Length && i < b.Length; i++)
+            byte[] data = new byte[8];
+            byte[] handleBytes = System.BitConverter.GetBytes(handle);
+            for (int i = 0; i < data.Length && i < handleBytes.Length; i++)
             {
-                ba[i] = b[i];
+                data[i] = handleBytes[i];
             }
 
-            this.SendWindowEventMsg(eventType, ba);
+            this.SendWindowEventMsg(eventType, data);
         }
 
         /// <summary>
         /// Sends the event as the message to the stack's window, as ResetEnergy_Click sends its
         /// command, with no command and the given bytes as the data.
         /// </summary>
-        private void SendWindowEventMsg(NetWindowEvent eventType, byte[] handler)
+        private void SendWindowEventMsg(NetWindowEvent eventType, byte[] data)
         {
-            int stackHandler = NativeAdapter.MethodStub.GetWindowHandler(TeldetraStackClassName, TeldetraStackWindowTitle);
-            NativeAdapter.MethodStub.SendData(stackHandler, (int)eventType, 0, handler);
+            int stackHandle = NativeAdapter.MethodStub.GetWindowHandler(TeldetraStackClassName, TeldetraStackWindowTitle);
+            NativeAdapter.MethodStub.SendData(stackHandle, (int)eventType, 0, data);
         }
 
         private void MainWindow_MouseMove(object sender, MouseEventArgs e)
@@ -471,11 +471,11 @@ namespace RENVOTIX.HDP.UI
 
         private void SetLanguageClick(object sender, RoutedEventArgs e)
         {
-            MenuItem clickButton = sender as MenuItem;
+            MenuItem clickedItem = sender as MenuItem;
             // Menu item names use '_' (zh_CN) because '-' is not allowed in XAML names. The
             // resource file name uses '-' (zh-CN.xaml).
-            SetLanguage(clickButton.Name.Replace('_', '-'));
-            clickButton.IsChecked = true;
+            SetLanguage(clickedItem.Name.Replace('_', '-'));
+            clickedItem.IsChecked = true;
 
         }
 
@@ -597,13 +597,13 @@ namespace RENVOTIX.HDP.UI
             FocusToUserList();
         }
 
-        private void item1_Click(object s, EventArgs e)
+        private void showWindowItem_Click(object s, EventArgs e)
         {
             Visibility = Visibility.Visible;
             Activate();
         }
 
-        private void item2_Click(object s, EventArgs e)
+        private void exitItem_Click(object s, EventArgs e)
         {
             base.Close();
         }
@@ -638,15 +638,15 @@ namespace RENVOTIX.HDP.UI
             }
 
             Phd_UI_I_EX pExtPhdData = new Phd_UI_I_EX();
-            COPYDATASTRUCT mystr;
+            COPYDATASTRUCT copyData;
             switch (msg)
             {
                 case 74: // WM_COPYDATA
                     {
                         // WM_COPYDATA: lParam points to a COPYDATASTRUCT whose lpData holds the
                         // data block.
-                        mystr = (COPYDATASTRUCT)Marshal.PtrToStructure(lParam, typeof(COPYDATASTRUCT));
-                        pExtPhdData.FromDataBlock(mystr.lpData);
+                        copyData = (COPYDATASTRUCT)Marshal.PtrToStructure(lParam, typeof(COPYDATASTRUCT));
+                        pExtPhdData.FromDataBlock(copyData.lpData);
                         HdpDataHandlerDispatcher(pExtPhdData);
                         break;
                     }
@@ -677,8 +677,7 @@ namespace RENVOTIX.HDP.UI
                     {
                         if (tmpDict.ContainsKey(dt))
                         {
-                            HdpBloodPressureData entireData  = HdpUtility.MergeToBloodPressureData(tmpDict[dt], outHdpData);
-                            tmpDict[dt] = entireData;
+                            tmpDict[dt] = HdpUtility.MergeToBloodPressureData(tmpDict[dt], outHdpData);
                         }
                         else
                         {
@@ -760,8 +759,7 @@ namespace RENVOTIX.HDP.UI
                         bwDataManager.SaveData(new List<int>() { dt.Year });
                         UiHdpBwData = null;
 
-                        HdpBodyWeightData normalityBwData = HdpUtility.NormalizeUnit(outHdpData);
-                        UiHdpBwData = normalityBwData;
+                        UiHdpBwData = HdpUtility.NormalizeUnit(outHdpData);
                         // The graph and balloon are updated only if at least one record converted.
                         isDataArrive = true;
                     }
@@ -796,8 +794,8 @@ namespace RENVOTIX.HDP.UI
                 try
                 {
                     byte[] bytes = outData.GetBytes(); 
-                    HdpCardioFitnessEx outData2 = new HdpCardioFitnessEx();
-                    outData2.ParseBytes(bytes);
+                    HdpCardioFitnessEx parsedData = new HdpCardioFitnessEx();
+                    parsedData.ParseBytes(bytes);
                 }
                 catch (Exception)
                 {
@@ -975,16 +973,16 @@ namespace RENVOTIX.HDP.UI
 
         protected bool LeDataHandlerDispatcher(int msg, IntPtr wParam, IntPtr lParam)
         {
-            COPYDATASTRUCT mystr = new COPYDATASTRUCT();
-            mystr.lpData = new IntPtr(0);
+            COPYDATASTRUCT copyData = new COPYDATASTRUCT();
+            copyData.lpData = new IntPtr(0);
 
             if (msg == 74) // WM_COPYDATA
             {
-                mystr = (COPYDATASTRUCT)Marshal.PtrToStructure(lParam, typeof(COPYDATASTRUCT));
+                copyData = (COPYDATASTRUCT)Marshal.PtrToStructure(lParam, typeof(COPYDATASTRUCT));
             }
             else if (msg == 65535)
             {
-                mystr.lpData = wParam;
+                copyData.lpData = wParam;
             }
             else
             {
@@ -1009,7 +1007,7 @@ namespace RENVOTIX.HDP.UI
                 if (value == HdpConsts.LeThermoIntervalRange)
                 {
                     NetLeDataEx outData = new NetLeDataEx();
-                    outData.FromDataBlock(mystr.lpData);
+                    outData.FromDataBlock(copyData.lpData);
                     
                     // Results are routed to any open LeSettingDialog owned by this window; with
                     // none open they are dropped.
@@ -1034,7 +1032,7 @@ namespace RENVOTIX.HDP.UI
                 else if (value == HdpConsts.LeThermoIntervalValue)
                 {
                     NetLeDataEx outData = new NetLeDataEx();
-                    outData.FromDataBlock(mystr.lpData);
+                    outData.FromDataBlock(copyData.lpData);
                     foreach (Window win in this.OwnedWindows)
                     {
                         if (win is LeSettingDialog)
@@ -1051,7 +1049,7 @@ namespace RENVOTIX.HDP.UI
                 else if (value == HdpConsts.LeSetDataResponse)
                 {
                     NetLeDataEx outData = new NetLeDataEx();
-                    outData.FromDataBlock(mystr.lpData);
+                    outData.FromDataBlock(copyData.lpData);
                     foreach (Window win in this.OwnedWindows)
                     {
                         if (win is LeSettingDialog)
@@ -1074,7 +1072,7 @@ namespace RENVOTIX.HDP.UI
                 else if (value == HdpConsts.LeResetEnergyResponse)
                 {
                     NetLeDataEx outData = new NetLeDataEx();
-                    outData.FromDataBlock(mystr.lpData);
+                    outData.FromDataBlock(copyData.lpData);
                     if (outData.StateCode)
                     {
                         ResetEnergyResultLabel.Content = "Reset Energy Value Succeed!";
@@ -1240,14 +1238,14 @@ namespace RENVOTIX.HDP.UI
 
             // Finds the native stack's window by class name and title and sends it a reset-energy
             // command. The result arrives later as LeResetEnergyResponse.
-            int leHandler = NativeAdapter.MethodStub.GetWindowHandler(TeldetraStackClassName, TeldetraStackWindowTitle);
+            int stackHandle = NativeAdapter.MethodStub.GetWindowHandler(TeldetraStackClassName, TeldetraStackWindowTitle);
             NetLeDataEx data = new NetLeDataEx();
             
             // The result label is cleared before sending so an old result is not mistaken for the
             // new one.
             ResetEnergyResultLabel.Content=string.Empty;
 
-            NativeAdapter.MethodStub.SendData(leHandler, (int)NetWindowEvent.NCT_MSG_WINDOW_FROM_CSP, HdpConsts.LeResetEnergyValue, data);
+            NativeAdapter.MethodStub.SendData(stackHandle, (int)NetWindowEvent.NCT_MSG_WINDOW_FROM_CSP, HdpConsts.LeResetEnergyValue, data);
         }
 
         private void window_Closed(object sender, EventArgs e)
@@ -1436,10 +1434,10 @@ namespace RENVOTIX.HDP.UI
         /// <summary>
         /// action is 0 for mouse leave, 1 for mouse over and 2 for mouse move.
         /// </summary>
-        private void ToolTipDialog(int action, int columnColumn, int rodIndex, Point point)
+        private void ToolTipDialog(int action, int columnIndex, int rodIndex, Point point)
         {
             CurrentRodIndex = rodIndex;
-            CurrentColumn = columnColumn;
+            CurrentColumn = columnIndex;
             if (action == 0)//onMouseLeave
             {
                 ShowTheTip(false);
@@ -1540,8 +1538,7 @@ namespace RENVOTIX.HDP.UI
             // popup's bottom-right corner at the pointer when the first spot does not fit.
             CustomPopupPlacement place1 = new CustomPopupPlacement(new Point(p.X + 10, p.Y + 10), PopupPrimaryAxis.Vertical);
             CustomPopupPlacement place2 = new CustomPopupPlacement(new Point(p.X - popupSize.Width, p.Y - popupSize.Height), PopupPrimaryAxis.Vertical);
-            CustomPopupPlacement[] ttplaces = new CustomPopupPlacement[] { place1, place2 };
-            return ttplaces;
+            return new CustomPopupPlacement[] { place1, place2 };
         }
 
         private void Debug_MouseDown(object sender, MouseButtonEventArgs e)
@@ -1687,7 +1684,7 @@ namespace RENVOTIX.HDP.UI
         {
             String bloodPressureUnitStr = unitTypeConverter.Convert(configManager.BloodPressureUnit, null, null, null) as string;
             String pulseUnitStr = unitTypeConverter.Convert(configManager.PulseUnit, null, null, null) as string;
-            HdpControl.UnitStr = textConverter.Convert((object)"unit", null, null, null) as string;
+            HdpControl.UnitStr = textConverter.Convert("unit", null, null, null) as string;
             BloodPressureGraphCtrl.VCordinateUnitList = new List<string>() { bloodPressureUnitStr, pulseUnitStr };
             BodyWeightGraphCtrl.VCordinateUnitList = new List<string>() { unitTypeConverter.Convert(configManager.BodyWeightUnit, null, null, null) as string };
             PedometerGraphCtrl.VCordinateUnitList = new List<string>() { unitTypeConverter.Convert(configManager.DistanceStepUnit, null, null, null) as string };
@@ -1735,24 +1732,24 @@ namespace RENVOTIX.HDP.UI
 
 
             //reset the icon font
-            bool t1 = BloodPressureView.IsEnabled;
+            bool bloodPressureViewEnabled = BloodPressureView.IsEnabled;
             // Toggling IsEnabled off and back on makes the view buttons re-evaluate their styles;
             // the original states are restored afterwards.
-            bool t2 = BodyWeightView.IsEnabled;
-            bool t3 = PedometerView.IsEnabled;
-            bool t4 = BodyTempView.IsEnabled;
-            bool t5 = HeartRateView.IsEnabled;
+            bool bodyWeightViewEnabled = BodyWeightView.IsEnabled;
+            bool pedometerViewEnabled = PedometerView.IsEnabled;
+            bool bodyTempViewEnabled = BodyTempView.IsEnabled;
+            bool heartRateViewEnabled = HeartRateView.IsEnabled;
             BloodPressureView.IsEnabled = false;
             BodyWeightView.IsEnabled = false;
             PedometerView.IsEnabled = false;
             BodyTempView.IsEnabled = false;
             HeartRateView.IsEnabled = false;
 
-            BloodPressureView.IsEnabled = t1;
-            BodyWeightView.IsEnabled = t2;
-            PedometerView.IsEnabled = t3;
-            BodyTempView.IsEnabled = t4;
-            HeartRateView.IsEnabled = t5;
+            BloodPressureView.IsEnabled = bloodPressureViewEnabled;
+            BodyWeightView.IsEnabled = bodyWeightViewEnabled;
+            PedometerView.IsEnabled = pedometerViewEnabled;
+            BodyTempView.IsEnabled = bodyTempViewEnabled;
+            HeartRateView.IsEnabled = heartRateViewEnabled;
 
             SetGraphLabelText();
 
@@ -2132,10 +2129,10 @@ namespace RENVOTIX.HDP.UI
             HeartRateDataGrid.Visibility = System.Windows.Visibility.Hidden;
 
             Dictionary<int, SortedDictionary<DateTime, IList<HdpDataBase>>> allDataDict = hrDataManager.GetDataDict(new List<int>() { dateTime.Year - 1, dateTime.Year, dateTime.Year + 1 });
-            Dictionary<int, IList<DataRange>> displayBtData = HdpUtility.GetDisplayData(allDataDict, dateTime, CurrentGraph, "Temperature", string.Empty);
+            Dictionary<int, IList<DataRange>> displayHrData = HdpUtility.GetDisplayData(allDataDict, dateTime, CurrentGraph, "Temperature", string.Empty);
 
-            HeartRateGraphCtrl.BWValueList = displayBtData;
-            HeartRateGraphCtrl.ColumnCount = displayBtData.Count;
+            HeartRateGraphCtrl.BWValueList = displayHrData;
+            HeartRateGraphCtrl.ColumnCount = displayHrData.Count;
             SetHCoordinateText(HeartRateGraphCtrl);
             HeartRateGraphCtrl.DrawAll();
         }
@@ -2145,10 +2142,10 @@ namespace RENVOTIX.HDP.UI
             HeartRateDataGrid.Visibility = System.Windows.Visibility.Hidden;
 
             Dictionary<int, SortedDictionary<DateTime, IList<HdpDataBase>>> allDataDict = hrDataManager.GetDataDict(new List<int>() { dateTime.Year - 1, dateTime.Year, dateTime.Year + 1 });
-            Dictionary<int, IList<DataRange>> displayBtData = HdpUtility.GetDisplayData(allDataDict, dateTime, CurrentGraph, "Temperature", string.Empty);
+            Dictionary<int, IList<DataRange>> displayHrData = HdpUtility.GetDisplayData(allDataDict, dateTime, CurrentGraph, "Temperature", string.Empty);
 
-            HeartRateGraphCtrl.BWValueList = displayBtData;
-            HeartRateGraphCtrl.ColumnCount = displayBtData.Count;
+            HeartRateGraphCtrl.BWValueList = displayHrData;
+            HeartRateGraphCtrl.ColumnCount = displayHrData.Count;
             SetHCoordinateText(HeartRateGraphCtrl);
             HeartRateGraphCtrl.DrawAll();
         }
@@ -2158,10 +2155,10 @@ namespace RENVOTIX.HDP.UI
             HeartRateDataGrid.Visibility = System.Windows.Visibility.Hidden;
 
             Dictionary<int, SortedDictionary<DateTime, IList<HdpDataBase>>> allDataDict = hrDataManager.GetDataDict(dateTime.Year);
-            Dictionary<int, IList<DataRange>> displayBtData = HdpUtility.GetDisplayData(allDataDict, dateTime, CurrentGraph, "Temperature", string.Empty);
+            Dictionary<int, IList<DataRange>> displayHrData = HdpUtility.GetDisplayData(allDataDict, dateTime, CurrentGraph, "Temperature", string.Empty);
 
-            HeartRateGraphCtrl.BWValueList = displayBtData;
-            HeartRateGraphCtrl.ColumnCount = displayBtData.Count;
+            HeartRateGraphCtrl.BWValueList = displayHrData;
+            HeartRateGraphCtrl.ColumnCount = displayHrData.Count;
             SetHCoordinateText(HeartRateGraphCtrl);
             HeartRateGraphCtrl.DrawAll();
         }
@@ -2186,9 +2183,9 @@ namespace RENVOTIX.HDP.UI
             Dictionary<int, SortedDictionary<DateTime, IList<HdpDataBase>>> allDataDict = gmDataManager.GetDataDict(new List<int>() { dateTime.Year - 1, dateTime.Year, dateTime.Year + 1 });
             double max = 0;
             double min = 0;
-            Dictionary<int, IList<DataRange>> displayBwData = HdpUtility.GetDisplayData(allDataDict, dateTime, CurrentGraph, "BloodGlucose", string.Empty, (UnitType)configManager.BloodGlucoseUnit, out max, out min);
-            GlucoseGraphCtrl.GlucoseValueList = displayBwData;
-            GlucoseGraphCtrl.ColumnCount = displayBwData.Count;
+            Dictionary<int, IList<DataRange>> displayGmData = HdpUtility.GetDisplayData(allDataDict, dateTime, CurrentGraph, "BloodGlucose", string.Empty, (UnitType)configManager.BloodGlucoseUnit, out max, out min);
+            GlucoseGraphCtrl.GlucoseValueList = displayGmData;
+            GlucoseGraphCtrl.ColumnCount = displayGmData.Count;
             SetHCoordinateText(GlucoseGraphCtrl);
             GlucoseGraphCtrl.DrawAll();
         }
@@ -2199,9 +2196,9 @@ namespace RENVOTIX.HDP.UI
             double max = 0;
             double min = 0;
             Dictionary<int, SortedDictionary<DateTime, IList<HdpDataBase>>> allDataDict = gmDataManager.GetDataDict(new List<int>() { dateTime.Year - 1, dateTime.Year, dateTime.Year + 1 });
-            Dictionary<int, IList<DataRange>> displayBwData = HdpUtility.GetDisplayData(allDataDict, dateTime, CurrentGraph, "BloodGlucose", string.Empty, (UnitType)configManager.BloodGlucoseUnit, out max, out min);
-            GlucoseGraphCtrl.GlucoseValueList = displayBwData;
-            GlucoseGraphCtrl.ColumnCount = displayBwData.Count;
+            Dictionary<int, IList<DataRange>> displayGmData = HdpUtility.GetDisplayData(allDataDict, dateTime, CurrentGraph, "BloodGlucose", string.Empty, (UnitType)configManager.BloodGlucoseUnit, out max, out min);
+            GlucoseGraphCtrl.GlucoseValueList = displayGmData;
+            GlucoseGraphCtrl.ColumnCount = displayGmData.Count;
             SetHCoordinateText(GlucoseGraphCtrl);
             GlucoseGraphCtrl.DrawAll();
         }
@@ -2213,9 +2210,9 @@ namespace RENVOTIX.HDP.UI
             Dictionary<int, SortedDictionary<DateTime, IList<HdpDataBase>>> allDataDict = gmDataManager.GetDataDict(dateTime.Year);
             double max = 0;
             double min = 0;
-            Dictionary<int, IList<DataRange>> displayBwData = HdpUtility.GetDisplayData(allDataDict, dateTime, CurrentGraph, "BloodGlucose", string.Empty, (UnitType)configManager.BloodGlucoseUnit, out max, out min);
-            GlucoseGraphCtrl.GlucoseValueList = displayBwData;
-            GlucoseGraphCtrl.ColumnCount = displayBwData.Count;
+            Dictionary<int, IList<DataRange>> displayGmData = HdpUtility.GetDisplayData(allDataDict, dateTime, CurrentGraph, "BloodGlucose", string.Empty, (UnitType)configManager.BloodGlucoseUnit, out max, out min);
+            GlucoseGraphCtrl.GlucoseValueList = displayGmData;
+            GlucoseGraphCtrl.ColumnCount = displayGmData.Count;
             SetHCoordinateText(GlucoseGraphCtrl);
             GlucoseGraphCtrl.DrawAll();
         }

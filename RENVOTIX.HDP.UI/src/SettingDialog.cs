@@ -6,6 +6,7 @@ using System.Resources;
 using System.Collections.Generic;
 using System.Linq;
 using RENVOTIX.HDP.HDPData;
+using NativeAdapter;
 
 namespace RENVOTIX.HDP.UI
 {
@@ -84,7 +85,7 @@ namespace RENVOTIX.HDP.UI
 			// Each unit setting is stored as a numeric code. Any code other than the one tested
 			// selects the other radio button, and ApplySettings writes back only these paired
 			// codes.
-			if (MainWindow.configManager.BloodPressureUnit == 3843) // kPa
+			if (MainWindow.configManager.BloodPressureUnit == (int)UnitType.UNIT_KPA)
 			{
 				this.BloodPressure_kpa.IsChecked = true;
 				this.BloodPressure_mmhg.IsChecked = false;
@@ -95,7 +96,7 @@ namespace RENVOTIX.HDP.UI
 				this.BloodPressure_mmhg.IsChecked = true;
 			}
 
-			if (MainWindow.configManager.BodyWeightUnit == 1760) // lb
+			if (MainWindow.configManager.BodyWeightUnit == (int)UnitType.UNIT_POUND)
 			{
 				this.BodyWeightUnit_Pound.IsChecked = true;
 				this.BodyWeightUnit_Kg.IsChecked = false;
@@ -106,7 +107,7 @@ namespace RENVOTIX.HDP.UI
 				this.BodyWeightUnit_Kg.IsChecked = true;
 			}
 
-			if (MainWindow.configManager.BloodGlucoseUnit == 4722) // mmol/L
+			if (MainWindow.configManager.BloodGlucoseUnit == (int)UnitType.UNIT_MMOLPERL)
 			{
 				this.Glucose_mmol_per_l.IsChecked = true;
 				this.Glucose_mg_per_dl.IsChecked = false;
@@ -197,11 +198,11 @@ namespace RENVOTIX.HDP.UI
         /// </summary>
 		private void LanguageComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
 		{
-			object obj = e.AddedItems[0];
+			object selectedItem = e.AddedItems[0];
 			// AddedItems[0] assumes the selection event carries at least one added item. The
 			// display name is mapped to the language code that is saved and used for the resource
 			// file name.
-			selectedLanguage =  langDict[obj.ToString()];
+			selectedLanguage =  langDict[selectedItem.ToString()];
 			this.EnableApplyBtn(true);
 		}
 
@@ -224,21 +225,21 @@ namespace RENVOTIX.HDP.UI
 
 			// BodyWeight
 			if (this.BodyWeightUnit_Kg.IsChecked == true)
-				MainWindow.configManager.BodyWeightUnit = 1731;
+				MainWindow.configManager.BodyWeightUnit = (int)UnitType.UNIT_KG;
 			else
-				MainWindow.configManager.BodyWeightUnit = 1760;
+				MainWindow.configManager.BodyWeightUnit = (int)UnitType.UNIT_POUND;
 
 			// BloodPressure
 			if (this.BloodPressure_mmhg.IsChecked == true)
-				MainWindow.configManager.BloodPressureUnit = 3872;
+				MainWindow.configManager.BloodPressureUnit = (int)UnitType.UNIT_MMHG;
 			else
-				MainWindow.configManager.BloodPressureUnit = 3843;
+				MainWindow.configManager.BloodPressureUnit = (int)UnitType.UNIT_KPA;
 
 			// Glucose
 			if (this.Glucose_mmol_per_l.IsChecked == true)
-				MainWindow.configManager.BloodGlucoseUnit = 4722;
+				MainWindow.configManager.BloodGlucoseUnit = (int)UnitType.UNIT_MMOLPERL;
 			else
-				MainWindow.configManager.BloodGlucoseUnit = 2130;
+				MainWindow.configManager.BloodGlucoseUnit = (int)UnitType.UNIT_MGPERDL;
 
 
 
